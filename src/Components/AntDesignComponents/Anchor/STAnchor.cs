@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Anchor;
+
+/// <summary>
+/// Exposes the AntDesign Anchor under this library's name unchanged.
+/// </summary>
+public class STAnchor : Anchor
+{
+}

@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Divider;
+
+/// <summary>
+/// Exposes the AntDesign Divider under this library's name unchanged.
+/// </summary>
+public class STDivider : Divider
+{
+}

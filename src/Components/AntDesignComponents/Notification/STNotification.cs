@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Notification;
+
+/// <summary>
+/// Exposes the AntDesign Notification under this library's name unchanged.
+/// </summary>
+public class STNotification : Notification
+{
+}

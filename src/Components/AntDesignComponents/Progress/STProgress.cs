@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Progress;
+
+/// <summary>
+/// Exposes the AntDesign Progress under this library's name unchanged.
+/// </summary>
+public class STProgress : Progress
+{
+}

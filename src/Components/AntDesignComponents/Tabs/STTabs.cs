@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Tabs;
+
+/// <summary>
+/// Exposes the AntDesign Tabs under this library's name unchanged.
+/// </summary>
+public class STTabs : Tabs
+{
+}

@@ -1,0 +1,10 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Tooltip;
+
+/// <summary>
+/// Exposes the AntDesign Tooltip under this library's name unchanged.
+/// </summary>
+public class STTooltip : Tooltip
+{
+}

@@ -1,0 +1,11 @@
+using AntDesign;
+
+namespace Galbelix.Blazor.Components.AntDesignComponents.Upload
+{
+    /// <summary>
+    /// Exposes the AntDesign Upload under this library's name with no changes.
+    /// </summary>
+    public class STUpload : Upload
+    {
+    }
+}

@@ -1,0 +1,77 @@
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+
+namespace Galbelix.Blazor.Components.GalbelixComponents.Indicator;
+
+/// <summary>
+/// Overlay with a text that shows while it is part of the render tree.
+/// </summary>
+public class STLoadingIndicator : ComponentBase
+{
+    [Parameter] 
+    public string Text { get; set; } = "Laden ...";
+
+    /// <summary>
+    /// False positions the indicator absolutely relative to the total document.
+    /// Seeing as this is the most likely scenario, you can change this to 
+    /// only show the indicator within the content area by setting this to true
+    /// </summary>
+    [Parameter] 
+    public bool OnlyInBlock { get; set; }
+
+    /// <summary>
+    /// Static, so it is shared across all instances in the process. Only this component reads or
+    /// clears it here.
+    /// </summary>
+    private static bool isAlreadyOpen;
+    private bool show;
+    private string position = "fixed";
+
+    protected override void OnInitialized()
+    {
+        //Prevent multiple indiators
+        if (!isAlreadyOpen)
+        {
+            // Only an instance that sees no indicator already open marks itself as shown.
+            show = true;
+        }
+
+        // The position is read only once during initialization, so later changes to OnlyInBlock
+        // have no effect.
+        if (OnlyInBlock)
+        {
+            position = "absolute";
+        }
+    }
+
+    public void Dispose()
+    {
+        //This lets the code know this is the generating indicator
+        if (show)
+        {
+          isAlreadyOpen = false;
+        }
+    }
+
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        if (show)
+        {
+            __builder.OpenElement(0, "div");
+            __builder.AddAttribute(1, "class", "loadingWrapper");
+            __builder.OpenElement(3, "div");
+            __builder.AddAttribute(4, "class", "loading");
+            __builder.AddContent(6, this.Text);
+            __builder.CloseElement();
+            __builder.CloseElement();
+        }
+
+        // The style block is emitted even when show is false, and it applies to every element with
+        // the loadingWrapper class on the page.
+        __builder.OpenElement(7, "style");
+        __builder.AddMarkupContent(9, "\r\n.loadingWrapper {\r\n    position:");
+        __builder.AddContent(10, position);
+        __builder.AddMarkupContent(11, ";\r\n}\r\n");
+        __builder.CloseElement();
+    }
+}

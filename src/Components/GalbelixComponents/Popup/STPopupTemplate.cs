@@ -1,0 +1,106 @@
+using Galbelix.Blazor.Components.GalbelixComponents.Base;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+
+namespace Galbelix.Blazor.Components.GalbelixComponents.Popup;
+
+/// <summary>
+/// Popup layout with a header, a content area and an optional footer. Each section takes a
+/// configured class plus a caller class.
+/// </summary>
+public class STPopupTemplate : STComponentBase
+{
+    /// <summary>
+    /// A configured class comes first and the caller's class follows. With no configuration, the
+    /// result starts with a space.
+    /// </summary>
+    protected override string getCssClass => $"{ STComponentsConfiguration?.PopupCssClass } { CssClass }";
+
+    protected string getContentCssClass => $"{ STComponentsConfiguration?.PopupContentCssClass } { ContentCssClass }";
+
+    protected string getContentCssStyle => ContentCssStyle;
+
+    protected string getFooterCssClass => $"{ STComponentsConfiguration?.PopupFooterCssClass } { FooterCssClass }";
+
+    protected string getFooterCssStyle => FooterCssStyle;
+
+    protected string getHeaderCssClass => $"{ STComponentsConfiguration?.PopupHeaderCssClass } { HeaderCssClass }";
+
+    protected string getHeaderCssStyle => HeaderCssStyle;
+
+    [Parameter]
+    public string ContentCssClass { get; set; }
+
+    [Parameter]
+    public string ContentCssStyle { get; set; }
+
+    [Parameter]
+    public string FooterCssClass { get; set; }
+
+    [Parameter]
+    public string FooterCssStyle { get; set; }
+
+    [Parameter]
+    public string HeaderCssClass { get; set; }
+
+    [Parameter]
+    public string HeaderCssStyle { get; set; }
+
+    [Parameter]
+    public RenderFragment STPopupContent { get; set; }
+
+    [Parameter]
+    public RenderFragment? STPopupFooter { get; set; }
+
+    [Parameter]
+    public RenderFragment? STPopupHeader { get; set; }
+
+    [Parameter]
+    public string Title { get; set; }
+
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        __builder.OpenElement(0, "div");
+        __builder.AddAttribute(1, "class", getCssClass);
+        __builder.AddAttribute(2, "style", getCssStyle);
+
+        __builder.OpenElement(4, "div");
+        __builder.AddAttribute(5, "class", getHeaderCssClass);
+        __builder.AddAttribute(6, "style", getHeaderCssStyle);
+        // A custom header replaces the default title heading completely, so Title is ignored
+        // whenever STPopupHeader is set.
+        if (STPopupHeader != null)
+        {
+            __builder.AddContent(8, STPopupHeader);
+        }
+        else
+        {
+            __builder.OpenElement(9, "h5");
+            __builder.AddAttribute(10, "class", "modal-title");
+            // Fixed id, so two open popups share "titleLabel".
+            __builder.AddAttribute(11, "id", "titleLabel");
+            __builder.AddContent(13, Title);
+            __builder.CloseElement();
+        }
+        __builder.CloseElement();
+
+        __builder.OpenElement(15, "div");
+        __builder.AddAttribute(16, "class", getContentCssClass);
+        __builder.AddAttribute(17, "style", getContentCssStyle);
+        // The content section is always emitted, even when STPopupContent is null.
+        __builder.AddContent(19, STPopupContent);
+        __builder.CloseElement();
+
+        // Without a footer fragment the footer div is omitted entirely, not rendered empty.
+        if (STPopupFooter != null)
+        {
+            __builder.OpenElement(20, "div");
+            __builder.AddAttribute(21, "class", getFooterCssClass);
+            __builder.AddAttribute(22, "style", getFooterCssStyle);
+            __builder.AddContent(24, STPopupFooter);
+            __builder.CloseElement();
+        }
+
+        __builder.CloseElement();
+    }
+}

@@ -1,0 +1,67 @@
+using Galbelix.Blazor.Components.GalbelixComponents.Base;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
+using Microsoft.JSInterop;
+
+namespace Galbelix.Blazor.Components.GalbelixComponents.SignaturePad;
+
+/// <summary>
+/// Canvas for drawing a signature plus a reset button. Drawing and clearing are done by the
+/// JavaScript functions under "signature".
+/// </summary>
+public class STSignaturePad : STComponentBase
+{
+    /// <summary>
+    /// Requires a "signature" object with setSignature and clearSignature in the page's JavaScript
+    /// scope. Otherwise the calls throw a JSException.
+    /// </summary>
+    [Inject] private IJSRuntime jsService { get; set; }
+
+    private ElementReference referenceCanvas;
+
+    private string noSignature;
+
+    [Parameter] public string CssClassClearButton { get; set; } = "";
+
+    protected override string getCssClass => $"{STComponentsConfiguration?.CanvasCssClass ?? ""}";
+
+    protected override async Task OnAfterRenderAsync(bool firstRender)
+    {
+        // JavaScript is called only after the first render, because the canvas reference is valid
+        // only once the element exists.
+        if (firstRender)
+        {
+            // The returned string is kept in noSignature.
+            string check = await jsService.InvokeAsync<string>("signature.setSignature", referenceCanvas);
+            noSignature = check;
+        }
+    }
+
+    protected async Task ClearSignature()
+    {
+        await jsService.InvokeAsync<string>("signature.clearSignature", referenceCanvas);
+    }
+
+    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    {
+        __builder.OpenElement(0, "div");
+
+        __builder.OpenElement(1, "canvas");
+        __builder.AddAttribute(2, "class", CssClass + " " + getCssClass);
+        __builder.AddAttribute(3, "style", CssStyle);
+        // A fixed id means several pads on one page share the same element id.
+        __builder.AddAttribute(4, "id", "signature-pad");
+        __builder.AddElementReferenceCapture(5, reference => referenceCanvas = reference);
+        __builder.CloseElement();
+
+        __builder.OpenElement(7, "button");
+        __builder.AddAttribute(8, "class", CssClassClearButton);
+        __builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ClearSignature));
+        // The button label is fixed German text and is not a parameter.
+        __builder.AddMarkupContent(10, "Zurücksetzen");
+        __builder.CloseElement();
+
+        __builder.CloseElement();
+    }
+}

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Affix;
 /// <summary>
 /// Exposes the AntDesign Alert-free Affix under this library's name unchanged.
 /// </summary>
-public class STAffix : Affix
+public class STAffix : AntDesign.Affix
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Alert;
 /// <summary>
 /// Exposes the AntDesign Alert under this library's name unchanged.
 /// </summary>
-public class STAlert : Alert
+public class STAlert : AntDesign.Alert
 {
 }

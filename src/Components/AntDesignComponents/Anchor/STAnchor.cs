@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Anchor;
 /// <summary>
 /// Exposes the AntDesign Anchor under this library's name unchanged.
 /// </summary>
-public class STAnchor : Anchor
+public class STAnchor : AntDesign.Anchor
 {
 }

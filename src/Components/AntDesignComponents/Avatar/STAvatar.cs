@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Avatar;
 /// <summary>
 /// Exposes the AntDesign Avatar under this library's name unchanged.
 /// </summary>
-public class STAvatar : Avatar
+public class STAvatar : AntDesign.Avatar
 {
 }

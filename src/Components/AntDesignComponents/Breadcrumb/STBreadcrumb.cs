@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Breadcrumb;
 /// <summary>
 /// Exposes the AntDesign Breadcrumb under this library's name unchanged.
 /// </summary>
-public class STBreadcrumb : Breadcrumb
+public class STBreadcrumb : AntDesign.Breadcrumb
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Calendar;
 /// <summary>
 /// Exposes the AntDesign Calendar under this library's name unchanged.
 /// </summary>
-public class STCalendar : Calendar
+public class STCalendar : AntDesign.Calendar
 {
 }

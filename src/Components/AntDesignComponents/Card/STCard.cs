@@ -5,7 +5,7 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Card
     /// <summary>
     /// Exposes the AntDesign Card under this library's name unchanged.
     /// </summary>
-    public class STCard : Card
+    public class STCard : AntDesign.Card
     {
     }
 }

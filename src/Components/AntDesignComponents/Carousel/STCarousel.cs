@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Carousel;
 /// <summary>
 /// Exposes the AntDesign Carousel under this library's name unchanged.
 /// </summary>
-public class STCarousel : Carousel
+public class STCarousel : AntDesign.Carousel
 {
 }

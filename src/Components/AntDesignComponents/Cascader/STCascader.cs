@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Cascader;
 /// <summary>
 /// Exposes the AntDesign Cascader under this library's name unchanged.
 /// </summary>
-public class STCascader : Cascader
+public class STCascader : AntDesign.Cascader
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Comment;
 /// <summary>
 /// Exposes the AntDesign Comment under this library's name unchanged.
 /// </summary>
-public class STComment:  Comment
+public class STComment:  AntDesign.Comment
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.ConfigProvider;
 /// <summary>
 /// Exposes the AntDesign ConfigProvider under this library's name unchanged.
 /// </summary>
-public class STConfigProvider : ConfigProvider
+public class STConfigProvider : AntDesign.ConfigProvider
 {
 }

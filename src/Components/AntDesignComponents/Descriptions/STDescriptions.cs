@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Descriptions;
 /// <summary>
 /// Exposes the AntDesign Descriptions under this library's name unchanged.
 /// </summary>
-public class STDescriptions : Descriptions
+public class STDescriptions : AntDesign.Descriptions
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Divider;
 /// <summary>
 /// Exposes the AntDesign Divider under this library's name unchanged.
 /// </summary>
-public class STDivider : Divider
+public class STDivider : AntDesign.Divider
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Dropdown;
 /// <summary>
 /// Exposes the AntDesign Dropdown under this library's name unchanged.
 /// </summary>
-public class STDropdown : Dropdown
+public class STDropdown : AntDesign.Dropdown
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Empty;
 /// <summary>
 /// Exposes the AntDesign Empty under this library's name unchanged.
 /// </summary>
-public class STEmpty : Empty
+public class STEmpty : AntDesign.Empty
 {
 }

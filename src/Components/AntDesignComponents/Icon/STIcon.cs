@@ -5,7 +5,7 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Icon;
 /// <summary>
 /// Exposes the AntDesign Icon under this library's name unchanged.
 /// </summary>
-public class STIcon : Icon
+public class STIcon : AntDesign.Icon
 {
 
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Layout;
 /// <summary>
 /// Exposes the AntDesign Layout under this library's name unchanged.
 /// </summary>
-public class STLayout : Layout
+public class STLayout : AntDesign.Layout
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Mentions;
 /// <summary>
 /// Exposes the AntDesign Mentions under this library's name unchanged.
 /// </summary>
-public class STMentions : Mentions
+public class STMentions : AntDesign.Mentions
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Menu;
 /// <summary>
 /// Exposes the AntDesign Menu under this library's name unchanged.
 /// </summary>
-public class STMenu : Menu
+public class STMenu : AntDesign.Menu
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Message;
 /// <summary>
 /// Exposes the AntDesign Message under this library's name unchanged.
 /// </summary>
-public class STMessage : Message
+public class STMessage : AntDesign.Message
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Notification;
 /// <summary>
 /// Exposes the AntDesign Notification under this library's name unchanged.
 /// </summary>
-public class STNotification : Notification
+public class STNotification : AntDesign.Notification
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Pagination;
 /// <summary>
 /// Exposes the AntDesign Pagination under this library's name unchanged.
 /// </summary>
-public class STPagination : Pagination
+public class STPagination : AntDesign.Pagination
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Popover;
 /// <summary>
 /// Exposes the AntDesign Popover under this library's name unchanged.
 /// </summary>
-public class STPopover : Popover
+public class STPopover : AntDesign.Popover
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Progress;
 /// <summary>
 /// Exposes the AntDesign Progress under this library's name unchanged.
 /// </summary>
-public class STProgress : Progress
+public class STProgress : AntDesign.Progress
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Result;
 /// <summary>
 /// Exposes the AntDesign Result under this library's name unchanged.
 /// </summary>
-public class STResult : Result
+public class STResult : AntDesign.Result
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Skeleton;
 /// <summary>
 /// Exposes the AntDesign Skeleton under this library's name unchanged.
 /// </summary>
-public class STSkeleton : Skeleton
+public class STSkeleton : AntDesign.Skeleton
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Spin;
 /// <summary>
 /// Exposes the AntDesign Spin under this library's name unchanged.
 /// </summary>
-public class STSpin : Spin
+public class STSpin : AntDesign.Spin
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Switch;
 /// <summary>
 /// Exposes the AntDesign Switch under this library's name unchanged.
 /// </summary>
-public class STSwitch : Switch
+public class STSwitch : AntDesign.Switch
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Tooltip;
 /// <summary>
 /// Exposes the AntDesign Tooltip under this library's name unchanged.
 /// </summary>
-public class STTooltip : Tooltip
+public class STTooltip : AntDesign.Tooltip
 {
 }

@@ -5,6 +5,6 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Transfer;
 /// <summary>
 /// Exposes the AntDesign Transfer under this library's name unchanged.
 /// </summary>
-public class STTransfer : Transfer
+public class STTransfer : AntDesign.Transfer
 {
 }

@@ -5,7 +5,7 @@ namespace Galbelix.Blazor.Components.AntDesignComponents.Upload
     /// <summary>
     /// Exposes the AntDesign Upload under this library's name with no changes.
     /// </summary>
-    public class STUpload : Upload
+    public class STUpload : AntDesign.Upload
     {
     }
 }

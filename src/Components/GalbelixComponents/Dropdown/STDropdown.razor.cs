@@ -5,7 +5,6 @@ using Microsoft.JSInterop;
 using Galbelix.Blazor.EventArgs;
 using Galbelix.Blazor.Components.GalbelixComponents.Base;
 using Galbelix.Blazor.Components.GalbelixComponents.Tooltip;
-using Galbelix.Blazor.Core;
 using Galbelix.Blazor.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -186,6 +185,13 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
 
     #endregion
 
+    /// <summary>
+    /// Whether the menu is open. It follows focus in and out and a selection, and drives the caret
+    /// and the tooltip's visibility; IsOpenChanged reports each change.
+    /// </summary>
+    [Parameter]
+    public bool IsOpen { get; set; }
+
     [Parameter]
     public EventCallback<bool> IsOpenChanged { get; set; }
 
@@ -211,7 +217,7 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
     {
         // The parent is told first, then the pop-up is shown, then page scrolling by arrow keys is
         // switched off so that the arrows move the selection instead of the page.
-        await IsOpenChanged.InvokeAsync(true);
+        await SetIsOpen(true);
         tooltipInstance?.SetVisibility(true);
         await JSRuntime.InvokeVoidAsync("SetPageScrollableViaArrowKeys", false);
 
@@ -222,7 +228,7 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
 
     private async Task HandelFocuseOutEvent()
     {
-        await IsOpenChanged.InvokeAsync(false);
+        await SetIsOpen(false);
         tooltipInstance?.SetVisibility(false);
         // Page scrolling by arrow keys is switched back on whenever the field loses focus.
         await JSRuntime.InvokeVoidAsync("SetPageScrollableViaArrowKeys", true);
@@ -248,9 +254,9 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
         {
             currentValue = GetValue(entry);
             // The markup numbers the scroll-target ids from 0 and gives the default option, when
-            // shown, the first id. This index counts only DataSource entries, so with a default
-            // option the scroll target sits one row above the selected entry.
-            string id = $"scroll-target-{index}";
+            // shown, the first id. This index counts only DataSource entries, so it moves one row
+            // down when the default option is shown.
+            string id = $"scroll-target-{index + (DefaultOptionTemplate is not null && !DisableDefaultOption ? 1 : 0)}";
             
             await JSRuntime.InvokeVoidAsync("ScrollToElementById", id);
         }
@@ -323,11 +329,18 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
         await SetDropdownWidth();
     }
 
-    private void SelectOption(TValue value)
+    private async Task SelectOption(TValue value)
     {
         currentValue = value;
 
+        await SetIsOpen(false);
         tooltipInstance.SetVisibility(false);
+    }
+
+    private async Task SetIsOpen(bool isOpen)
+    {
+        IsOpen = isOpen;
+        await IsOpenChanged.InvokeAsync(isOpen);
     }
 
     private async Task SetDropdownWidth()

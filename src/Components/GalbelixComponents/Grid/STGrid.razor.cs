@@ -490,6 +490,29 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Grid
 		}
 
 		/// <summary>
+		/// The SelectedItem's row gets the selected-row class; every other row the row class.
+		/// </summary>
+		private string GetGridBodyRowCssClass(TItem item)
+		{
+			if (EqualityComparer<TItem>.Default.Equals(item, this.SelectedItem))
+			{
+				return this.getGridBodySelectedRowCssClass;
+			}
+
+			return $"{this.STComponentsConfiguration?.GridTableBodyRowCssClass} {this.TableBodyRowCssClass}";
+		}
+
+		private string? GetGridBodyRowCssStyle(TItem item)
+		{
+			if (EqualityComparer<TItem>.Default.Equals(item, this.SelectedItem))
+			{
+				return this.getGridBodySelectedRowCssStyle;
+			}
+
+			return this.TableBodyRowCssStyle;
+		}
+
+		/// <summary>
 		/// Width is inserted as written, so it must carry its own unit, e.g. "120px" gives "width:
 		/// 120px".
 		/// </summary>

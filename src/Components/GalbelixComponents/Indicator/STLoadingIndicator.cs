@@ -6,7 +6,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Indicator;
 /// <summary>
 /// Overlay with a text that shows while it is part of the render tree.
 /// </summary>
-public class STLoadingIndicator : ComponentBase
+public class STLoadingIndicator : ComponentBase, IDisposable
 {
     [Parameter] 
     public string Text { get; set; } = "Laden ...";
@@ -20,8 +20,8 @@ public class STLoadingIndicator : ComponentBase
     public bool OnlyInBlock { get; set; }
 
     /// <summary>
-    /// Static, so it is shared across all instances in the process. Only this component reads or
-    /// clears it here.
+    /// Static, so it is shared across all instances in the process. Only this component sets, reads
+    /// or clears it here.
     /// </summary>
     private static bool isAlreadyOpen;
     private bool show;
@@ -34,6 +34,7 @@ public class STLoadingIndicator : ComponentBase
         {
             // Only an instance that sees no indicator already open marks itself as shown.
             show = true;
+            isAlreadyOpen = true;
         }
 
         // The position is read only once during initialization, so later changes to OnlyInBlock

@@ -524,21 +524,21 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Tag {
 			builder.AddAttribute(8, "style", getInputCssStyle);
 
 			if (editMode) {
-				builder.OpenElement(9, "STTextInput");
+				builder.OpenComponent<Text.STTextInput>(9);
 				builder.AddAttribute(10, "Value", tagValue);
-				builder.AddAttribute(11, "ValueChanged", "TagValueChanged");
-				builder.AddAttribute(12, "OnFocusIn", "OnFocusIn");
-				builder.AddAttribute(13, "CallbackTrigger", "CallbackTrigger.OnInput");
+				builder.AddAttribute(11, "ValueChanged", EventCallback.Factory.Create<string>(this, TagValueChanged));
+				builder.AddAttribute(12, "OnFocusIn", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusIn));
+				builder.AddAttribute(13, "CallbackTrigger", CallbackTrigger.OnInput);
 				builder.AddAttribute(14, "CssClass", getInputTextInputCssClass);
 				builder.AddAttribute(15, "CssStyle", getInputTextInputCssStyle);
-				builder.AddAttribute(16, "DisableValidation");
+				builder.AddAttribute(16, "DisableValidation", true);
 				builder.AddAttribute(17, "Id", inputId);
 				builder.AddAttribute(18, "InputCssClass", getInputTextInputInputCssClass);
 				builder.AddAttribute(19, "InputCssStyle", getInputTextInputInputCssStyle);
 				builder.AddAttribute(20, "Label", Label);
 				builder.AddAttribute(21, "LabelCssClass", getLabelCssClass);
 				builder.AddAttribute(22, "LabelCssStyle", getLabelCssStyle);
-				builder.CloseElement();
+				builder.CloseComponent();
 				builder.AddMarkupContent(23, "\r\n\t\t\t");
 
 				builder.OpenElement(24, "div");

@@ -696,6 +696,7 @@ public class STTooltip : ComponentBase, IAsyncDisposable
             await TooltipService.UpdateTrigger(TargetId, Trigger);
             await TooltipService.UpdateTriggerTarget(TargetId, TriggerTargetId);
             await TooltipService.UpdateMaxWidth(TargetId, MaxWidth);
+            await TooltipService.UpdateHideOnClick(TargetId, HideOnClick);
         }
 
         await base.OnAfterRenderAsync(firstRender);

@@ -241,9 +241,10 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
                 // The inner InputDate reports its changes only by writing currentValue, which lets
                 // this component's own parsing and validation run.
                 __builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.CreateInferred(this, __value => currentValue = __value, currentValue));
-                // The inner component's field expression points at currentValue, not at the
-                // caller's bound field.
-                __builder.AddAttribute(36, "ValueExpression", (Expression<Func<TValue>>)(() => currentValue));
+                // The inner component's field expression points at the caller's bound field, so
+                // its parse failure shows in this component's validation message.
+                __builder.AddAttribute(36, "ValueExpression", ValueExpression ?? (() => currentValue));
+                __builder.AddAttribute(70, "ParsingErrorMessage", "Unable to parse input.");
                 __builder.CloseComponent();
             }
             else
@@ -266,7 +267,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
                 __builder.AddAttribute(50, "placeholder", Label);
                 __builder.AddAttribute(51, "Value", currentValue);
                 __builder.AddAttribute(52, "ValueChanged", EventCallback.Factory.CreateInferred(this, __value => currentValue = __value, currentValue));
-                __builder.AddAttribute(53, "ValueExpression", (Expression<Func<TValue>>)(() => currentValue));
+                __builder.AddAttribute(53, "ValueExpression", ValueExpression ?? (() => currentValue));
+                __builder.AddAttribute(71, "ParsingErrorMessage", "Unable to parse input.");
                 __builder.CloseComponent();
                 if (Label != null)
                 {

@@ -245,6 +245,9 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
         // ArrowDown presses, so index 4. When the current value matches no entry (for example the
         // default value), the index starts at 0 and the buffered presses are ignored.
         int index = tmodel != null ? DataSource.ToList().IndexOf(tmodel) + bufferedInputs : 0;
+        // Cleared on every key-up, before the awaited scroll, so that presses are applied only
+        // once, even when no entry is found, and presses that arrive meanwhile are kept.
+        bufferedInputs = 0;
         // Keeps the index inside the list. With 5 entries, index 7 becomes 4 and -1 becomes 0;
         // with no entries the range is 0 to 0 and ElementAtOrDefault yields null.
         index = Math.Clamp(index, 0, itemCount >= 1 ? itemCount - 1 : 0);
@@ -260,10 +263,6 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
             
             await JSRuntime.InvokeVoidAsync("ScrollToElementById", id);
         }
-
-        // Cleared after every key-up so that presses are applied only once, even when no entry was
-        // found.
-        bufferedInputs = 0;
     }
 
     private async Task HandelDropdownKeyDown(KeyboardEventArgs e)

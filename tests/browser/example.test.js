@@ -70,6 +70,27 @@ test('hovering STButton shows its tooltip text', async () => {
     await page.locator('.tippy-box', { hasText: 'Clicked 0 times' }).waitFor();
 });
 
+test('quick hovers over STButton leave its tooltip hidden and still', async () => {
+    const page = await openExample();
+
+    // Three hovers shorter than a round trip to the server, counting every show the tooltip gets.
+    await page.evaluate(async () => {
+        const tooltip = document.getElementById('tooltip-button')._tippy;
+        const show = tooltip.show;
+        window.shows = 0;
+        tooltip.show = () => { window.shows++; show(); };
+        for (let hover = 0; hover < 3; hover++) {
+            tooltip.reference.dispatchEvent(new MouseEvent('mouseenter'));
+            await new Promise(resolve => setTimeout(resolve));
+            tooltip.reference.dispatchEvent(new MouseEvent('mouseleave'));
+        }
+    });
+    await page.waitForTimeout(1000);
+
+    assert.equal(await page.evaluate(() => window.shows), 3);
+    assert.equal(await page.locator('.tippy-box', { hasText: 'Clicked' }).count(), 0);
+});
+
 test('STSingleDropdown opens as wide as its field, filters, selects and closes', async () => {
     const page = await openExample();
 
@@ -110,6 +131,18 @@ test('STDropdown opens on focus and the arrow keys with Enter select', async () 
 
     await page.locator('#scroll-target-0').waitFor({ state: 'hidden' });
     await page.locator('#fruit', { hasText: 'Banana' }).waitFor();
+});
+
+test('a mouse click on an STDropdown option selects it and closes the menu', async () => {
+    const page = await openExample();
+
+    await page.click('#fruit');
+    await page.locator('#scroll-target-2').waitFor();
+    await page.click('#scroll-target-2');
+
+    await page.locator('#fruit', { hasText: 'Cherry' }).waitFor();
+    await page.waitForTimeout(1000);
+    assert.ok(!(await page.locator('#scroll-target-2').isVisible()));
 });
 
 test('a stroke drawn on STSignaturePad shows, and the button clears it', async () => {

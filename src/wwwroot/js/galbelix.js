@@ -33,7 +33,8 @@
         offset: (tooltip, offset) => tooltip.instance.setProps({ offset: [0, offset] }),
         interactive: (tooltip, interactive) => tooltip.instance.setProps({ interactive: interactive }),
         theme: (tooltip, theme) => tooltip.instance.setProps({ theme: theme }),
-        animation: (tooltip, animation) => tooltip.instance.setProps({ animation: animation }),
+        // An empty animation keeps tippy.js's own default, which its bundle styles.
+        animation: (tooltip, animation) => tooltip.instance.setProps({ animation: animation || 'fade' }),
         duration: (tooltip, duration) => tooltip.instance.setProps({ duration: duration }),
         arrow: (tooltip, arrow) => tooltip.instance.setProps({ arrow: arrow }),
         delay: (tooltip, delay) => tooltip.instance.setProps({ delay: delay }),
@@ -44,6 +45,11 @@
         trigger: (tooltip, trigger) => { tooltip.trigger = trigger; applyTrigger(tooltip); },
         hideOnClick: (tooltip, hideOnClick) => { tooltip.hideOnClick = hideOnClick; applyTrigger(tooltip); }
     };
+
+    // An unset ElementReference arrives as a plain object: the tooltip is then an empty box.
+    function content(element) {
+        return element instanceof Element ? element : '';
+    }
 
     function print(html) {
         const frame = document.createElement('iframe');
@@ -73,7 +79,7 @@
             // of the tooltip's own popup element.
             init: function (service, targetId, element) {
                 const tooltip = { trigger: 'HoverFocus', hideOnClick: false };
-                const props = { content: element || '', hideOnClick: false };
+                const props = { content: content(element), hideOnClick: false };
                 hooks.forEach(hook => {
                     const eventName = 'O' + hook.substring(1);
                     props[hook] = () => {

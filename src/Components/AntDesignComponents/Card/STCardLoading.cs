@@ -1,9 +1,11 @@
+using AntDesign;
+
 namespace Galbelix.Blazor.Components.AntDesignComponents.Card
 {
     /// <summary>
-    /// A plain class with no base component and no members.
+    /// Exposes the AntDesign CardLoading under this library's name unchanged.
     /// </summary>
-    public class STCardLoading
+    public class STCardLoading : CardLoading
     {
     }
 }

@@ -3,8 +3,8 @@ using AntDesign;
 namespace Galbelix.Blazor.Components.AntDesignComponents.Timeline;
 
 /// <summary>
-/// Inherits every member of TimePicker&lt;TValue&gt; and adds nothing.
+/// Exposes the AntDesign Timeline under this library's name unchanged.
 /// </summary>
-public class STTimeline<TValue> : TimePicker<TValue>
+public class STTimeline : AntDesign.Timeline
 {
 }

@@ -429,9 +429,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                         number = Min as int? ?? 0;
                     }
 
-                    // Max is applied only when it is greater than Min. If Min is null, the lifted
-                    // comparison yields false, so Max is not applied at all.
-                    if (Max != null && (Max as int?) > (Min as int?) && number > (Max as int?))
+                    // Max is applied when Min is null or below it.
+                    if (Max != null && (Min == null || (Max as int?) > (Min as int?)) && number > (Max as int?))
                     {
                         number = Max as int? ?? 0;
                     }
@@ -478,7 +477,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                         number = Min as double? ?? 0;
                     }
 
-                    if (Max != null && (Max as double?) > (Min as double?) && number > (Max as double?))
+                    if (Max != null && (Min == null || (Max as double?) > (Min as double?)) && number > (Max as double?))
                     {
                         number = Max as double? ?? 0;
                     }
@@ -518,7 +517,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                         number = Min as decimal? ?? 0;
                     }
 
-                    if (Max != null && (Max as decimal?) > (Min as decimal?) && number > (Max as decimal?))
+                    if (Max != null && (Min == null || (Max as decimal?) > (Min as decimal?)) && number > (Max as decimal?))
                     {
                         number = Max as decimal? ?? 0;
                     }
@@ -557,7 +556,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
 
                 }
 
-                if (Max != null && (Max as float?) > (Min as float?) && number2 > (Max as float?))
+                if (Max != null && (Min == null || (Max as float?) > (Min as float?)) && number2 > (Max as float?))
                 {
                     number2 = Max as float? ?? 0;
                 }

@@ -29,6 +29,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Grid
 		private ICollection<TItem>? orderedItems;
 
 		private STGridColumn<TItem>? sortColumn;
+		private bool initialSortApplied;
 		#endregion Private Members
 
 		#region Public Properties
@@ -170,8 +171,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Grid
 		#region Protected Methods
 
 		/// <summary>
-		/// Runs on every parameter set, so any column sort chosen by header clicks is cleared and
-		/// items return to their source order.
+		/// Runs on every parameter set; Items are sorted again by the current sort column, so a sort
+		/// chosen by header clicks stays.
 		/// </summary>
 		protected override void OnParametersSet()
 		{
@@ -193,21 +194,20 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Grid
 				return;
 			}
 
-			// Passing null clears the sort column and every column's SortMode, then copies Items
-			// unsorted.
-			SetSortColumnAndSortItems(null);
+			SetSortColumnAndSortItems(sortColumn);
 
 			base.OnParametersSet();
 		}
 
 		/// <summary>
 		/// The initial sort waits until after the first render because columns register themselves
-		/// only while GridColumns renders.
+		/// only while GridColumns renders. It is applied once, the first time Items is not null.
 		/// </summary>
 		protected override void OnAfterRender(bool firstRender)
 		{
-			if (firstRender && Items is not null)
+			if (!initialSortApplied && Items is not null)
 			{
+				initialSortApplied = true;
 				SetInitialSortModeAndSortColumn();
 			}
 

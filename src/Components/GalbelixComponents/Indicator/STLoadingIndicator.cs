@@ -65,14 +65,14 @@ public class STLoadingIndicator : ComponentBase, IDisposable
             __builder.AddContent(6, this.Text);
             __builder.CloseElement();
             __builder.CloseElement();
-        }
 
-        // The style block is emitted even when show is false, and it applies to every element with
-        // the loadingWrapper class on the page.
-        __builder.OpenElement(7, "style");
-        __builder.AddMarkupContent(9, "\r\n.loadingWrapper {\r\n    position:");
-        __builder.AddContent(10, position);
-        __builder.AddMarkupContent(11, ";\r\n}\r\n");
-        __builder.CloseElement();
+            // The style block applies to every element with the loadingWrapper class on the page,
+            // so only the shown indicator writes it.
+            __builder.OpenElement(7, "style");
+            __builder.AddMarkupContent(9, "\r\n.loadingWrapper {\r\n    position:");
+            __builder.AddContent(10, position);
+            __builder.AddMarkupContent(11, ";\r\n}\r\n");
+            __builder.CloseElement();
+        }
     }
 }

@@ -254,8 +254,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Tag {
 			await JSService.SetElementWidth(tooltipId, elementWidth);
 		}
 
-		// Once the item is deleted it is removed from the available and the unselected items,
-		// so it is no longer offered in the dropdown menu.
+		// Once the item is deleted it is removed from the available, the unselected and the
+		// filtered items, so it is no longer offered in the dropdown menu.
 		private async Task DeleteAsync(TModel value)
 		{
 			try {
@@ -270,6 +270,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Tag {
 					if (unselectedItems.Contains(value)) {
 						unselectedItems.Remove(value);
 					}
+					filteredItems.Remove(value);
 				}
 			} catch (System.Exception e) {
 				Logger.LogError(e, "DeleteAsync()");

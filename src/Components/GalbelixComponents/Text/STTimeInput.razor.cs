@@ -94,16 +94,16 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
         }
 
         /// <summary>
-        /// Retrieves the maximum date value formatted as a string.
+        /// Retrieves the maximum time formatted as a string.
         /// </summary>
-        /// <returns>The formatted maximum date value.</returns>
-        private string? GetMax() => Max?.ToString("yyyy-MM-dd");
+        /// <returns>The formatted maximum time, as the time input expects it.</returns>
+        private string? GetMax() => Max?.ToString("HH:mm");
 
         /// <summary>
-        /// Retrieves the minimum date value formatted as a string.
+        /// Retrieves the minimum time formatted as a string.
         /// </summary>
-        /// <returns>The formatted minimum date value.</returns>
-        private string? GetMin() => Min?.ToString("yyyy-MM-dd");
+        /// <returns>The formatted minimum time, as the time input expects it.</returns>
+        private string? GetMin() => Min?.ToString("HH:mm");
 
         /// <summary>
         /// Formats the value as a string according to the specified time format.

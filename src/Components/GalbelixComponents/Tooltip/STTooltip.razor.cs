@@ -141,10 +141,11 @@ public class STTooltip : ComponentBase, IAsyncDisposable
         if (TargetId.Equals(e.TargetId))
         {
             // Only changes state when it differs, so VisibleChanged fires once per real change.
-            // Assigning Visible also sends the state back to the service once rendered.
+            // The browser already shows it, so only the fields are set and nothing is sent back.
             if (!visible)
             {
-                Visible = true;
+                visible = true;
+                customVisibility = true;
                 VisibleChanged.InvokeAsync(true);
             }
             OnShow.InvokeAsync();
@@ -164,10 +165,10 @@ public class STTooltip : ComponentBase, IAsyncDisposable
         if (TargetId.Equals(e.TargetId))
         {
             // Mirrors the show handler. A browser-side hide clears Visible and notifies two-way
-            // bindings before OnHide.
+            // bindings before OnHide, without sending it back.
             if (visible)
             {
-                Visible = false;
+                visible = false;
                 VisibleChanged.InvokeAsync(false);
             }
             OnHide.InvokeAsync();

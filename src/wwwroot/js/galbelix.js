@@ -46,11 +46,6 @@
         hideOnClick: (tooltip, hideOnClick) => { tooltip.hideOnClick = hideOnClick; applyTrigger(tooltip); }
     };
 
-    // An unset ElementReference arrives as a plain object: the tooltip is then an empty box.
-    function content(element) {
-        return element instanceof Element ? element : '';
-    }
-
     function print(html) {
         const frame = document.createElement('iframe');
         frame.style.cssText = 'position: fixed; width: 0; height: 0; border: 0;';
@@ -79,7 +74,8 @@
             // of the tooltip's own popup element.
             init: function (service, targetId, element) {
                 const tooltip = { trigger: 'HoverFocus', hideOnClick: false };
-                const props = { content: content(element), hideOnClick: false };
+                // An unset ElementReference arrives as a plain object: the tooltip is then an empty box.
+                const props = { content: element instanceof Element ? element : '', hideOnClick: false };
                 hooks.forEach(hook => {
                     const eventName = 'O' + hook.substring(1);
                     props[hook] = () => {

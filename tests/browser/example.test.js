@@ -91,7 +91,7 @@ test('quick hovers over STButton leave its tooltip hidden and still', async () =
     assert.equal(await page.locator('.tippy-box', { hasText: 'Clicked' }).count(), 0);
 });
 
-test('STSingleDropdown opens as wide as its field, filters, selects and closes', async () => {
+test('STSingleDropdown opens as wide as its field, filters, selects, closes and opens again over the selection', async () => {
     const page = await openExample();
 
     await page.click('#city');
@@ -106,6 +106,17 @@ test('STSingleDropdown opens as wide as its field, filters, selects and closes',
 
     await filter.waitFor({ state: 'hidden' });
     await page.locator('#city', { hasText: 'Hamburg' }).waitFor();
+
+    // The clear button is only as wide as its icon, so a click in the middle of the field opens
+    // the menu and keeps the selection.
+    const widths = await page.evaluate(() => [
+        document.querySelector('#city .st-singledropdown-input-selectedvalue-button').offsetWidth,
+        document.getElementById('city').offsetWidth]);
+    assert.ok(widths[0] < widths[1], `clear button ${widths[0]}px, field ${widths[1]}px`);
+    await page.click('#city');
+    await filter.waitFor();
+    await page.locator('#city .fa-chevron-up').waitFor({ state: 'attached' });
+    assert.equal(await page.locator('#city', { hasText: 'Hamburg' }).count(), 1);
 });
 
 test('STButtonDropdown opens on a click and closes on the next', async () => {

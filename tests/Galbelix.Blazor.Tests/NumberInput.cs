@@ -8,7 +8,7 @@ namespace Galbelix.Blazor.Tests;
 /// <summary>
 /// A caller's own number input: a text field, and buttons that step it up and down.
 /// </summary>
-public class NumberInput : STNumberInputBase<int?>
+public class NumberInput<TNumber> : STNumberInputBase<TNumber>
 {
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {

@@ -291,10 +291,10 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             // view, so they are applied exactly once.
             parameters.SetParameterProperties(this);
 
-            // Label is a parameter, so it is reset from the parent on each pass and the symbol is
-            // appended once per pass; if the parent does not resupply Label, the symbol
-            // accumulates on each re-render.
-            if (IsRequired)
+            // Label is a parameter, so a parent that supplies it resets it on each pass; one that
+            // does not leaves last pass's symbol in place, so the symbol is appended only when
+            // Label does not already end with it.
+            if (IsRequired && Label?.EndsWith(RequiredSymbol ?? string.Empty) != true)
                 Label += RequiredSymbol;
 
             if (ignoreValueExpression)

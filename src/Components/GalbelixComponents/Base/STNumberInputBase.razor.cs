@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Galbelix.Blazor.Extensions;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 
 namespace Galbelix.Blazor.Components.GalbelixComponents.Base
 {
@@ -19,9 +20,9 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             // Nullable types are unwrapped so that int? and int share the same check.
             var type = Nullable.GetUnderlyingType(typeof(TNumber)) ?? typeof(TNumber);
 
-            // long, short and float pass this check, but stepping and text cleaning only handle
-            // int, double and decimal.
-            if (type == typeof(int) || type == typeof(long) || type == typeof(short) || type == typeof(float) || type == typeof(double) || type == typeof(decimal))
+            // float passes this check, but stepping and text cleaning only handle int, double and
+            // decimal. long and short have no parsing either, so they are refused.
+            if (type == typeof(int) || type == typeof(float) || type == typeof(double) || type == typeof(decimal))
             {
                 return;
             }
@@ -67,8 +68,9 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 Step = "1".ConvertObject<TNumber>();
             }
 
-            // An empty field starts at Step rather than at Step added to zero.
-            if (InputCache == null)
+            // An empty field, or one holding only a minus sign, starts at Step rather than at Step
+            // added to zero.
+            if (InputCache == null || InputCache == "-")
             {
                 InputCache = Step.ToString();
             }
@@ -151,8 +153,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
 
         public void InputDecrement()
         {
-            // Without a Min, decrementing stops at 1 and never goes below it. An empty field is
-            // set to 1.
+            // Without a Min, decrementing stops at 1 and never goes below it. An empty field, or
+            // one holding only a minus sign, is set to 1.
             int AuxMin = 1;
 
             if (Step == null)
@@ -160,7 +162,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 Step = "1".ConvertObject<TNumber>();
             }
 
-            if (InputCache == null)
+            if (InputCache == null || InputCache == "-")
             {
                 InputCache = AuxMin.ToString();
             }
@@ -306,7 +308,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 minusSign = "-";
             }
 
-            // Both '.' and ',' are accepted as the separator, and the result always uses ','.
+            // Both '.' and ',' are accepted as the separator. The result uses the current
+            // culture's, which parsing reads.
             valueAsString = valueAsString.Replace(".", ",");
 
             valueAsString = new(valueAsString.Where(c => c == ',' || char.IsDigit(c)).ToArray());
@@ -330,6 +333,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             {
                 valueAsString = valueAsString.Substring(0, 20);
             }
+
+            valueAsString = valueAsString.Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             if (minusSign != null)
             {
@@ -366,6 +371,8 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             {
                 valueAsString = valueAsString.Substring(0, 9);
             }
+
+            valueAsString = valueAsString.Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 
             if (minusSign != null)
             {
@@ -448,13 +455,13 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                         }
 
                         // If Min is null, the lifted comparison is false, so no correction is made
-                        // on that side.
+                        // on that side. Max corrects only where it applies, as above.
                         if (number < (Min as int?))
                         {
                             number = number + (Step as int?) ?? 0;
                         }
 
-                        if (number > (Max as int?))
+                        if ((Min == null || (Max as int?) > (Min as int?)) && number > (Max as int?))
                         {
                             number = number - (Step as int?) ?? 0;
                         }
@@ -484,10 +491,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
 
                     if (Step != null && (Step as double?) > 0)
                     {
-                        double leftover = number % (Step as double?) ?? 0;
+                        // The leftover is taken in decimal, so a multiple of a fractional Step,
+                        // such as 0.3 of 0.1, leaves 0 instead of almost a whole step.
+                        decimal leftover = (decimal)number % (decimal?)(Step as double?) ?? 0;
                         if (leftover != 0)
                         {
-                            number = number - leftover;
+                            number = (double)((decimal)number - leftover);
                         }
 
                         if (number < (Min as double?))
@@ -495,7 +504,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                             number = number + (Step as double?) ?? 0;
                         }
 
-                        if (number > (Max as double?))
+                        if ((Min == null || (Max as double?) > (Min as double?)) && number > (Max as double?))
                         {
                             number = number - (Step as double?) ?? 0;
                         }
@@ -535,7 +544,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                             number = number + (Step as decimal?) ?? 0;
                         }
 
-                        if (number > (Max as decimal?))
+                        if ((Min == null || (Max as decimal?) > (Min as decimal?)) && number > (Max as decimal?))
                         {
                             number = number - (Step as decimal?) ?? 0;
                         }
@@ -574,7 +583,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                         number2 = number2 + (Step as float?) ?? 0;
                     }
 
-                    if (number2 > (Max as float?))
+                    if ((Min == null || (Max as float?) > (Min as float?)) && number2 > (Max as float?))
                     {
                         number2 = number2 - (Step as float?) ?? 0;
                     }
@@ -588,11 +597,11 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
 
 
 
-            // Types without a branch here, and text that fails to parse, also return success with
-            // default(TNumber) and no error message.
+            // Text that fails to parse, such as a lone minus sign, reports an error and leaves the
+            // last valid value bound.
             result = default(TNumber);
-            validationErrorMessage = null;
-            return true;
+            validationErrorMessage = "Unable to parse input.";
+            return false;
         }
     }
 }

@@ -216,11 +216,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             if (DisableValidation)
             {
                 // A private context over a throwaway model lets the input work outside an
-                // EditForm. Setting cascadedEditContext too keeps the identity check on later
-                // renders passing.
+                // EditForm. It is made once and kept, so field state and the parse message store
+                // stay bound to it. Setting cascadedEditContext too keeps the identity check on
+                // later renders passing.
                 DisableValidationMessage = true;
                 ignoreValueExpression = true;
-                editContext = new EditContext(new object());
+                editContext ??= new EditContext(new object());
                 cascadedEditContext = editContext;
             }
 

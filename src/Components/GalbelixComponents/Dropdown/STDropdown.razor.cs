@@ -310,8 +310,9 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
                 TValue entryValue = GetValue(entry);
 
                 // When several entries share a value, the first one wins; later duplicates are
-                // left out of the lookup.
-                if (!valueModelPairs.ContainsKey(entryValue))
+                // left out of the lookup. A null value is left out too: GetModelFromValue answers
+                // null for it without the lookup.
+                if (entryValue is not null && !valueModelPairs.ContainsKey(entryValue))
                 {
                     valueModelPairs.Add(entryValue, entry);
                 }

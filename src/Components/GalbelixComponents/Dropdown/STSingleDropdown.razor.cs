@@ -278,10 +278,9 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
                     // Deleted element is the selected one?
                     if (selectedItem != null)
                     {
-                        // The deleted item counts as the selected one when their display texts
-                        // match, not by reference. Two items that show the same text are treated
-                        // as the same here.
-                        if (DisplayExpression.Invoke(selectedItem) == DisplayExpression.Invoke(value))
+                        // The deleted item counts as the selected one when their values match, not
+                        // by reference, so a reloaded copy of the selected item still counts.
+                        if (EqualityComparer<TValue>.Default.Equals(ValuePropertyExpression.Invoke(selectedItem), ValuePropertyExpression.Invoke(value)))
                         {
                             Remove(value);
                         }
@@ -341,7 +340,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
                 // here.
                 if (item != null)
                 {
-                    Select(item);
+                    await Select(item);
                 }
             }
             catch (Exception ex)
@@ -397,7 +396,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
                 Logger.LogError(ex, "RemoveAsync()");
             }
         }
-        private void Select(TModel value)
+        private async Task Select(TModel value)
         {
             try
             {
@@ -421,7 +420,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
 
                 // The list is filtered again so the newly selected item leaves the visible list
                 // and the previous one reappears if it matches the filter.
-                FilterValueChanged(null);
+                await FilterValueChanged(null);
 
                 if (CloseAfterSelection)
                 {
@@ -524,6 +523,13 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
 
             await base.OnAfterRenderAsync(firstRender);
 
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            JSService.WindowSizeChanged -= JSService_WindowSizeChanged;
+
+            base.Dispose(disposing);
         }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -677,8 +683,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
                         menu.AddAttribute(87, "DeleteItemFunction", DeleteItemFunction);
                         menu.AddAttribute(88, "DisplayExpression", DisplayExpression);
                         menu.AddAttribute(89, "CanDelete", CanDelete);
-                        // The selected marker is set by comparing display text, the same rule
-                        // DeleteAsync uses.
+                        // The selected marker is set by comparing display text.
                         menu.AddAttribute(90, "IsSelected", selectedItem != null && DisplayExpression.Invoke(selectedItem) == DisplayExpression.Invoke(item));
                         menu.AddAttribute(91, "Item", item);
                         menu.CloseComponent();

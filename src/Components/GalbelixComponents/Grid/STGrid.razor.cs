@@ -394,6 +394,9 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Grid
 		internal void AddColumn(STGridColumn<TItem> column)
 		{
 			this.columns.Add(column);
+			// Columns register after OnParametersSet has locked or unlocked the others, so a new
+			// column takes the same lock.
+			column.SetLockSorting(this.DisableSorting || this.Items is null);
 		}
 
 		/// <summary>

@@ -496,6 +496,13 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Tag {
 			await base.OnAfterRenderAsync(firstRender);
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			JSService.WindowSizeChanged -= JSService_WindowSizeChanged;
+
+			base.Dispose(disposing);
+		}
+
 		private bool IsItemPredefined(TModel item)
 		{
 			// The property is looked up by exact name on the runtime type. Models without an

@@ -17,8 +17,9 @@ public class STTooltip : ComponentBase, IAsyncDisposable
 {
     private ElementReference tooltipRef;
     /// <summary>
-    /// Before the first render, setters only store values; OnAfterRenderAsync pushes everything
-    /// once. After that, each setter pushes its own change straight to TooltipService.
+    /// Until the first render has created the tooltip, setters only store values;
+    /// OnAfterRenderAsync pushes everything once. After that, each setter pushes its own change
+    /// straight to TooltipService.
     /// </summary>
     private bool isRendered = false;
     private RenderFragment<STTooltip> tooltipContent;
@@ -675,12 +676,12 @@ public class STTooltip : ComponentBase, IAsyncDisposable
     {
         if (firstRender)
         {
-            // Set before the awaits, so setter calls made while initialisation is pending push
-            // directly instead of being dropped.
-            isRendered = true;
             // The tooltip must exist on the browser side before any Update* call for TargetId.
             var tooltipId = await TooltipService.InitTooltip(TargetId, tooltipRef);
             TooltipId = tooltipId;
+            // Set once the tooltip exists. Setter calls made while initialisation was pending only
+            // stored their values, which the pushes below send.
+            isRendered = true;
 
             // Sends every effective value once, since setters run before the first render stored
             // them without pushing.
@@ -790,6 +791,11 @@ public class STTooltip : ComponentBase, IAsyncDisposable
     public void SetTrigger(TooltipTrigger trigger)
     {
         Trigger = trigger;
+    }
+
+    public void SetHideOnClick(bool hideOnClick)
+    {
+        HideOnClick = hideOnClick;
     }
 
     public void SetTriggerTarget(string triggerTargetId)

@@ -1,10 +1,9 @@
 using Microsoft.AspNetCore.Components;
-using Galbelix.Blazor.Enums;
 
 namespace Galbelix.Blazor.Components.GalbelixComponents.Tooltip;
 /// <summary>
-/// Forwards its Trigger parameter through SetTrigger to the enclosing tooltip; it does not touch
-/// HideOnClick.
+/// Setting tag for hiding on click. Active defaults to true, so a bare tag makes a click hide the
+/// tooltip.
 /// </summary>
 public class STTooltipHideOnClick : ComponentBase
 {
@@ -12,11 +11,11 @@ public class STTooltipHideOnClick : ComponentBase
     public STTooltip STTooltipReference { get; set; }
 
     [Parameter]
-    public TooltipTrigger Trigger { get; set; }
+    public bool Active { get; set; } = true;
 
     protected override void OnParametersSet()
     {
-        STTooltipReference?.SetTrigger(Trigger);
+        STTooltipReference?.SetHideOnClick(Active);
 
         base.OnParametersSet();
     }

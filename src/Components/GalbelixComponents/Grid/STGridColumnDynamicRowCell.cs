@@ -23,24 +23,24 @@ public class STGridColumnDynamicRowCell<TItem> : STComponentBase
         base.OnParametersSet();
     }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "class", getCssClass);
-        __builder.AddAttribute(2, "style", getCssStyle);
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "class", getCssClass);
+        builder.AddAttribute(2, "style", getCssStyle);
 
         // A boxed bool? that has a value also reports typeof(bool), so nullable flags get the
         // checkbox too, while a null value falls through to empty text.
         if (displayValue?.GetType()?.Equals(typeof(bool)) == true)
         {
-            __builder.OpenComponent<STCheckbox>(3);
-            __builder.AddAttribute(4, "DisableValidation", true);
-            __builder.AddAttribute(5, "IsReadonly", true);
-            __builder.AddAttribute(6, "Value", displayValue);
-            __builder.CloseComponent();
+            builder.OpenComponent<STCheckbox>(3);
+            builder.AddAttribute(4, "DisableValidation", true);
+            builder.AddAttribute(5, "IsReadonly", true);
+            builder.AddAttribute(6, "Value", displayValue);
+            builder.CloseComponent();
         }
-        else __builder.AddContent(7, displayValue?.ToString());
+        else builder.AddContent(7, displayValue?.ToString());
 
-        __builder.CloseElement();
+        builder.CloseElement();
     }
 }

@@ -54,25 +54,25 @@ public class STLoadingIndicator : ComponentBase, IDisposable
         }
     }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         if (show)
         {
-            __builder.OpenElement(0, "div");
-            __builder.AddAttribute(1, "class", "loadingWrapper");
-            __builder.OpenElement(3, "div");
-            __builder.AddAttribute(4, "class", "loading");
-            __builder.AddContent(6, this.Text);
-            __builder.CloseElement();
-            __builder.CloseElement();
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", "loadingWrapper");
+            builder.OpenElement(3, "div");
+            builder.AddAttribute(4, "class", "loading");
+            builder.AddContent(6, this.Text);
+            builder.CloseElement();
+            builder.CloseElement();
 
             // The style block applies to every element with the loadingWrapper class on the page,
             // so only the shown indicator writes it.
-            __builder.OpenElement(7, "style");
-            __builder.AddMarkupContent(9, "\r\n.loadingWrapper {\r\n    position:");
-            __builder.AddContent(10, position);
-            __builder.AddMarkupContent(11, ";\r\n}\r\n");
-            __builder.CloseElement();
+            builder.OpenElement(7, "style");
+            builder.AddMarkupContent(9, "\r\n.loadingWrapper {\r\n    position:");
+            builder.AddContent(10, position);
+            builder.AddMarkupContent(11, ";\r\n}\r\n");
+            builder.CloseElement();
         }
     }
 }

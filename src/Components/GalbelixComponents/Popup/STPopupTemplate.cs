@@ -58,49 +58,49 @@ public class STPopupTemplate : STComponentBase
     [Parameter]
     public string Title { get; set; }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "class", getCssClass);
-        __builder.AddAttribute(2, "style", getCssStyle);
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "class", getCssClass);
+        builder.AddAttribute(2, "style", getCssStyle);
 
-        __builder.OpenElement(4, "div");
-        __builder.AddAttribute(5, "class", getHeaderCssClass);
-        __builder.AddAttribute(6, "style", getHeaderCssStyle);
+        builder.OpenElement(4, "div");
+        builder.AddAttribute(5, "class", getHeaderCssClass);
+        builder.AddAttribute(6, "style", getHeaderCssStyle);
         // A custom header replaces the default title heading completely, so Title is ignored
         // whenever STPopupHeader is set.
         if (STPopupHeader != null)
         {
-            __builder.AddContent(8, STPopupHeader);
+            builder.AddContent(8, STPopupHeader);
         }
         else
         {
-            __builder.OpenElement(9, "h5");
-            __builder.AddAttribute(10, "class", "modal-title");
+            builder.OpenElement(9, "h5");
+            builder.AddAttribute(10, "class", "modal-title");
             // Fixed id, so two open popups share "titleLabel".
-            __builder.AddAttribute(11, "id", "titleLabel");
-            __builder.AddContent(13, Title);
-            __builder.CloseElement();
+            builder.AddAttribute(11, "id", "titleLabel");
+            builder.AddContent(13, Title);
+            builder.CloseElement();
         }
-        __builder.CloseElement();
+        builder.CloseElement();
 
-        __builder.OpenElement(15, "div");
-        __builder.AddAttribute(16, "class", getContentCssClass);
-        __builder.AddAttribute(17, "style", getContentCssStyle);
+        builder.OpenElement(15, "div");
+        builder.AddAttribute(16, "class", getContentCssClass);
+        builder.AddAttribute(17, "style", getContentCssStyle);
         // The content section is always emitted, even when STPopupContent is null.
-        __builder.AddContent(19, STPopupContent);
-        __builder.CloseElement();
+        builder.AddContent(19, STPopupContent);
+        builder.CloseElement();
 
         // Without a footer fragment the footer div is omitted entirely, not rendered empty.
         if (STPopupFooter != null)
         {
-            __builder.OpenElement(20, "div");
-            __builder.AddAttribute(21, "class", getFooterCssClass);
-            __builder.AddAttribute(22, "style", getFooterCssStyle);
-            __builder.AddContent(24, STPopupFooter);
-            __builder.CloseElement();
+            builder.OpenElement(20, "div");
+            builder.AddAttribute(21, "class", getFooterCssClass);
+            builder.AddAttribute(22, "style", getFooterCssStyle);
+            builder.AddContent(24, STPopupFooter);
+            builder.CloseElement();
         }
 
-        __builder.CloseElement();
+        builder.CloseElement();
     }
 }

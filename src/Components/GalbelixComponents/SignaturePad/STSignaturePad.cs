@@ -43,25 +43,25 @@ public class STSignaturePad : STComponentBase
         await jsService.InvokeAsync<string>("signature.clearSignature", referenceCanvas);
     }
 
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
+        builder.OpenElement(0, "div");
 
-        __builder.OpenElement(1, "canvas");
-        __builder.AddAttribute(2, "class", CssClass + " " + getCssClass);
-        __builder.AddAttribute(3, "style", CssStyle);
+        builder.OpenElement(1, "canvas");
+        builder.AddAttribute(2, "class", CssClass + " " + getCssClass);
+        builder.AddAttribute(3, "style", CssStyle);
         // A fixed id means several pads on one page share the same element id.
-        __builder.AddAttribute(4, "id", "signature-pad");
-        __builder.AddElementReferenceCapture(5, reference => referenceCanvas = reference);
-        __builder.CloseElement();
+        builder.AddAttribute(4, "id", "signature-pad");
+        builder.AddElementReferenceCapture(5, reference => referenceCanvas = reference);
+        builder.CloseElement();
 
-        __builder.OpenElement(7, "button");
-        __builder.AddAttribute(8, "class", CssClassClearButton);
-        __builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ClearSignature));
+        builder.OpenElement(7, "button");
+        builder.AddAttribute(8, "class", CssClassClearButton);
+        builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ClearSignature));
         // The button label is fixed German text and is not a parameter.
-        __builder.AddMarkupContent(10, "Zurücksetzen");
-        __builder.CloseElement();
+        builder.AddMarkupContent(10, "Zurücksetzen");
+        builder.CloseElement();
 
-        __builder.CloseElement();
+        builder.CloseElement();
     }
 }

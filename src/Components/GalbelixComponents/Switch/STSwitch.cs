@@ -103,60 +103,60 @@ public class STSwitch : STFormInputBase<SwitchPosition>
     /// The outer wrapper carries wrapperId so the tooltip can target the whole control, including
     /// the help text. The inner div carries Id.
     /// </summary>
-    protected override void BuildRenderTree(RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        __builder.OpenElement(0, "div");
-        __builder.AddAttribute(1, "class", getCssClass);
-        __builder.AddAttribute(2, "id", wrapperId);
-        __builder.AddAttribute(3, "style", getCssStyle);
+        builder.OpenElement(0, "div");
+        builder.AddAttribute(1, "class", getCssClass);
+        builder.AddAttribute(2, "id", wrapperId);
+        builder.AddAttribute(3, "style", getCssStyle);
 
-        __builder.OpenElement(4, "div");
-        __builder.AddAttribute(5, "class", getInputCssClass);
-        __builder.AddAttribute(6, "id", Id);
-        __builder.AddAttribute(7, "style", getInputCssStyle);
+        builder.OpenElement(4, "div");
+        builder.AddAttribute(5, "class", getInputCssClass);
+        builder.AddAttribute(6, "id", Id);
+        builder.AddAttribute(7, "style", getInputCssStyle);
 
-        __builder.OpenElement(8, "div");
-        __builder.AddAttribute(9, "class", getInputButtonLeftCssClass);
-        __builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, _ => InputClicked(SwitchPosition.Left)));
-        __builder.AddAttribute(11, "style", getInputButtonLeftCssStyle);
+        builder.OpenElement(8, "div");
+        builder.AddAttribute(9, "class", getInputButtonLeftCssClass);
+        builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, _ => InputClicked(SwitchPosition.Left)));
+        builder.AddAttribute(11, "style", getInputButtonLeftCssStyle);
         if (LeftContent is not null)
         {
-            __builder.AddContent(12, LeftContent);
+            builder.AddContent(12, LeftContent);
         }
-        __builder.CloseElement();
+        builder.CloseElement();
 
-        __builder.OpenElement(14, "div");
-        __builder.AddAttribute(15, "class", getInputButtonRightCssClass);
-        __builder.AddAttribute(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, _ => InputClicked(SwitchPosition.Right)));
-        __builder.AddAttribute(17, "style", getInputButtonRightCssStyle);
+        builder.OpenElement(14, "div");
+        builder.AddAttribute(15, "class", getInputButtonRightCssClass);
+        builder.AddAttribute(16, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, _ => InputClicked(SwitchPosition.Right)));
+        builder.AddAttribute(17, "style", getInputButtonRightCssStyle);
         if (RightContent is not null)
         {
-            __builder.AddContent(18, RightContent);
+            builder.AddContent(18, RightContent);
         }
-        __builder.CloseElement();
+        builder.CloseElement();
 
-        __builder.CloseElement();
+        builder.CloseElement();
 
         // Help text is emitted only when it is non-empty. Its id is Id plus "Help".
         if (!String.IsNullOrEmpty(HelpText))
         {
-            __builder.OpenElement(19, "div");
-            __builder.AddAttribute(20, "class", getHelpTextCssClass);
-            __builder.AddAttribute(21, "id", Id + "Help");
-            __builder.AddAttribute(22, "style", getHelpTextCssStyle);
-            __builder.AddContent(23, HelpText);
-            __builder.CloseElement();
+            builder.OpenElement(19, "div");
+            builder.AddAttribute(20, "class", getHelpTextCssClass);
+            builder.AddAttribute(21, "id", Id + "Help");
+            builder.AddAttribute(22, "style", getHelpTextCssStyle);
+            builder.AddContent(23, HelpText);
+            builder.CloseElement();
         }
 
-        __builder.CloseElement();
+        builder.CloseElement();
 
         // The tooltip is rendered outside the wrapper and found through TargetId.
         if (TooltipContent is not null)
         {
-            __builder.OpenComponent<STTooltip>(24);
-            __builder.AddAttribute(25, "TargetId", wrapperId);
-            __builder.AddAttribute(26, "TooltipContent", (RenderFragment<STTooltip>)(context => tooltipBuilder => tooltipBuilder.AddContent(27, TooltipContent)));
-            __builder.CloseComponent();
+            builder.OpenComponent<STTooltip>(24);
+            builder.AddAttribute(25, "TargetId", wrapperId);
+            builder.AddAttribute(26, "TooltipContent", (RenderFragment<STTooltip>)(context => tooltipBuilder => tooltipBuilder.AddContent(27, TooltipContent)));
+            builder.CloseComponent();
         }
     }
 }

@@ -133,13 +133,13 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.TabControl
             StateHasChanged();
         }
 
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             // The whole output is wrapped in a cascading value so that pages inside ChildContent
             // receive this control.
-            __builder.OpenComponent<CascadingValue<STTabControl>>(0);
-            __builder.AddAttribute(1, "Value", this);
-            __builder.AddAttribute(2, "ChildContent", (RenderFragment)(contentBuilder =>
+            builder.OpenComponent<CascadingValue<STTabControl>>(0);
+            builder.AddAttribute(1, "Value", this);
+            builder.AddAttribute(2, "ChildContent", (RenderFragment)(contentBuilder =>
             {
                 contentBuilder.OpenElement(3, "div");
                 contentBuilder.AddAttribute(4, "id", Id);
@@ -165,7 +165,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.TabControl
                 // only the active one emits its content.
                 contentBuilder.AddContent(15, ChildContent);
             }));
-            __builder.CloseComponent();
+            builder.CloseComponent();
         }
     }
 }

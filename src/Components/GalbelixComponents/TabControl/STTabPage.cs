@@ -58,13 +58,13 @@ public class STTabPage : ComponentBase, IDisposable
             tabControl?.RemovePage(this);
         }
 
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             // Inactive pages render nothing, so their content is removed from the DOM rather than
             // hidden.
             if (this.tabControl.ActivePage == this)
             {
-                __builder.AddContent(0, PageContent);
+                builder.AddContent(0, PageContent);
             }
         }
 }

@@ -78,49 +78,49 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
         /// <summary>
         /// Method to build the render tree for the component.
         /// </summary>
-        /// <param name="__builder">The RenderTreeBuilder.</param>
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        /// <param name="builder">The RenderTreeBuilder.</param>
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenElement(0, "div");
-            __builder.AddAttribute(1, "class", getCssClass);
-            __builder.AddAttribute(2, "style", getCssStyle);
-            __builder.AddAttribute(3, "id", wrapperId);
-            __builder.OpenElement(4, "span");
-            __builder.AddAttribute(5, "class", getIconCssClass);
-            __builder.AddAttribute(6, "style", getIconCssStyle);
-            __builder.CloseElement();
-            __builder.AddMarkupContent(7, "\r\n    ");
-            __builder.OpenElement(8, "input");
-            __builder.AddAttribute(9, "type", "search");
-            __builder.AddAttribute(10, "placeholder", "Suche");
-            __builder.AddAttribute(11, "class", getInputCssClass);
-            __builder.AddAttribute(12, "style", getInputCssStyle);
-            __builder.AddAttribute(13, "onkeyup", EventCallback.Factory.Create<KeyboardEventArgs>(this, OnKeyUpAsync));
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", getCssClass);
+            builder.AddAttribute(2, "style", getCssStyle);
+            builder.AddAttribute(3, "id", wrapperId);
+            builder.OpenElement(4, "span");
+            builder.AddAttribute(5, "class", getIconCssClass);
+            builder.AddAttribute(6, "style", getIconCssStyle);
+            builder.CloseElement();
+            builder.AddMarkupContent(7, "\r\n    ");
+            builder.OpenElement(8, "input");
+            builder.AddAttribute(9, "type", "search");
+            builder.AddAttribute(10, "placeholder", "Suche");
+            builder.AddAttribute(11, "class", getInputCssClass);
+            builder.AddAttribute(12, "style", getInputCssStyle);
+            builder.AddAttribute(13, "onkeyup", EventCallback.Factory.Create<KeyboardEventArgs>(this, OnKeyUpAsync));
             // Every keystroke writes currentValue through oninput, so the value follows typing
             // instead of waiting for the bind event below.
-            __builder.AddAttribute(14, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, (ChangeEventArgs e) => { currentValue = e.Value.ToString(); }));
+            builder.AddAttribute(14, "oninput", EventCallback.Factory.Create<ChangeEventArgs>(this, (ChangeEventArgs e) => { currentValue = e.Value.ToString(); }));
             // While read-only the input is disabled, so it also sends no key or input events.
-            __builder.AddAttribute(15, "disabled", IsReadonly);
-            __builder.AddAttribute(16, "value", BindConverter.FormatValue(currentValue));
+            builder.AddAttribute(15, "disabled", IsReadonly);
+            builder.AddAttribute(16, "value", BindConverter.FormatValue(currentValue));
             // The binder hangs on the event named by CallbackTrigger in lower case. It writes the
             // same currentValue that oninput already updates.
-            __builder.AddAttribute(17, CallbackTrigger.ToString().ToLower(), EventCallback.Factory.CreateBinder<string>(this, __value => currentValue = __value, currentValue));
+            builder.AddAttribute(17, CallbackTrigger.ToString().ToLower(), EventCallback.Factory.CreateBinder<string>(this, value => currentValue = value, currentValue));
             // Marks "value" as updated by the binder, so a re-render does not overwrite what the
             // user is typing.
-            __builder.SetUpdatesAttributeName("value");
-            __builder.CloseElement();
-            __builder.CloseElement();
+            builder.SetUpdatesAttributeName("value");
+            builder.CloseElement();
+            builder.CloseElement();
             // The tooltip is a sibling placed after the wrapper div. It finds its target through
             // wrapperId.
             if (TooltipContent != null)
             {
-                __builder.OpenComponent<Tooltip.STTooltip>(18);
-                __builder.AddAttribute(19, "TargetId", wrapperId);
+                builder.OpenComponent<Tooltip.STTooltip>(18);
+                builder.AddAttribute(19, "TargetId", wrapperId);
 
-                __builder.AddAttribute(20, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder __builder2) => {
-                    __builder2.AddContent(21, TooltipContent);
+                builder.AddAttribute(20, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder contentBuilder) => {
+                    contentBuilder.AddContent(21, TooltipContent);
                 }));
-                __builder.CloseComponent();
+                builder.CloseComponent();
             }
         }
     }

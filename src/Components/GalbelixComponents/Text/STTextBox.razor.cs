@@ -201,40 +201,40 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
         /// <summary>
         /// Renders the component's HTML markup.
         /// </summary>
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenElement(0, "div");
-            __builder.AddAttribute(1, "class", getCssClass);
-            __builder.AddAttribute(2, "style", getCssStyle);
-            __builder.AddAttribute(3, "id", wrapperId);
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", getCssClass);
+            builder.AddAttribute(2, "style", getCssStyle);
+            builder.AddAttribute(3, "id", wrapperId);
             // Icon, clickable image and plain image exclude each other. IconCssClass wins even
             // when ImgSrc is also set.
             if (IconCssClass != null)
             {
-                __builder.OpenElement(4, "span");
-                __builder.AddAttribute(5, "class", getIconCssClass);
-                __builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
-                __builder.CloseElement();
+                builder.OpenElement(4, "span");
+                builder.AddAttribute(5, "class", getIconCssClass);
+                builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
+                builder.CloseElement();
             }
             else if (ImgSrc != null && IsImgClickable)
             {
-                __builder.OpenElement(7, "button");
-                __builder.AddAttribute(8, "class", getImgBtnCssClass);
-                __builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
+                builder.OpenElement(7, "button");
+                builder.AddAttribute(8, "class", getImgBtnCssClass);
+                builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
                 // The image is used as a CSS mask, so the button's colour comes from its CSS and
                 // not from the image pixels. ImgSrc goes into url() unquoted.
-                __builder.AddAttribute(10, "style", "-webkit-mask-image: url(" + ImgSrc + ");mask-image: url(" + ImgSrc + ");");
+                builder.AddAttribute(10, "style", "-webkit-mask-image: url(" + ImgSrc + ");mask-image: url(" + ImgSrc + ");");
                 // Only the image button can be disabled on its own. The icon span has no disabled
                 // state.
-                __builder.AddAttribute(11, "disabled", DisableImgBtn);
-                __builder.CloseElement();
+                builder.AddAttribute(11, "disabled", DisableImgBtn);
+                builder.CloseElement();
             }
             else if (ImgSrc != null)
             {
-                __builder.OpenElement(12, "img");
-                __builder.AddAttribute(13, "src", ImgSrc);
-                __builder.AddAttribute(14, "class", getImgCssClass);
-                __builder.CloseElement();
+                builder.OpenElement(12, "img");
+                builder.AddAttribute(13, "src", ImgSrc);
+                builder.AddAttribute(14, "class", getImgCssClass);
+                builder.CloseElement();
             }
             // Without a floating label, the label comes before the input. With one, the label
             // follows the input and Label also serves as its placeholder, because floating-label
@@ -243,61 +243,61 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
             {
                 if (Label != null)
                 {
-                    __builder.OpenElement(15, "label");
+                    builder.OpenElement(15, "label");
                     // The label is tied to the input through its Id, so both branches must give
                     // the input the same Id.
-                    __builder.AddAttribute(16, "for", Id);
-                    __builder.AddAttribute(17, "class", getLabelCssClass);
-                    __builder.AddAttribute(18, "style", getLabelCssStyle);
-                    __builder.AddContent(19, Label);
-                    __builder.CloseElement();
+                    builder.AddAttribute(16, "for", Id);
+                    builder.AddAttribute(17, "class", getLabelCssClass);
+                    builder.AddAttribute(18, "style", getLabelCssStyle);
+                    builder.AddContent(19, Label);
+                    builder.CloseElement();
                 }
-                __builder.OpenElement(20, "input");
-                __builder.AddAttribute(21, "type", "text");
-                __builder.AddAttribute(22, "class", getInputCssClass);
-                __builder.AddAttribute(23, "style", getInputCssStyle);
-                __builder.AddAttribute(24, "id", Id);
-                __builder.AddAttribute(25, "placeholder", Placeholder);
-                __builder.AddAttribute(26, "value", Value);
-                __builder.AddAttribute(27, "autocomplete", "off");
-                __builder.AddAttribute(28, "disabled", IsReadonly);
-                __builder.CloseElement();
+                builder.OpenElement(20, "input");
+                builder.AddAttribute(21, "type", "text");
+                builder.AddAttribute(22, "class", getInputCssClass);
+                builder.AddAttribute(23, "style", getInputCssStyle);
+                builder.AddAttribute(24, "id", Id);
+                builder.AddAttribute(25, "placeholder", Placeholder);
+                builder.AddAttribute(26, "value", Value);
+                builder.AddAttribute(27, "autocomplete", "off");
+                builder.AddAttribute(28, "disabled", IsReadonly);
+                builder.CloseElement();
             }
             else
             {
                 // The sequence numbers differ from the other branch. Each branch emits different
                 // content, so the diffing must not match the two against each other.
-                __builder.OpenElement(29, "input");
-                __builder.AddAttribute(30, "type", "text");
-                __builder.AddAttribute(31, "class", getInputCssClass);
-                __builder.AddAttribute(32, "style", getInputCssStyle);
-                __builder.AddAttribute(33, "id", Id);
-                __builder.AddAttribute(34, "placeholder", Label);
-                __builder.AddAttribute(35, "value", Value);
-                __builder.AddAttribute(36, "autocomplete", "off");
-                __builder.AddAttribute(37, "disabled", IsReadonly);
-                __builder.CloseElement();
+                builder.OpenElement(29, "input");
+                builder.AddAttribute(30, "type", "text");
+                builder.AddAttribute(31, "class", getInputCssClass);
+                builder.AddAttribute(32, "style", getInputCssStyle);
+                builder.AddAttribute(33, "id", Id);
+                builder.AddAttribute(34, "placeholder", Label);
+                builder.AddAttribute(35, "value", Value);
+                builder.AddAttribute(36, "autocomplete", "off");
+                builder.AddAttribute(37, "disabled", IsReadonly);
+                builder.CloseElement();
                 if (Label != null)
                 {
-                    __builder.OpenElement(38, "label");
-                    __builder.AddAttribute(39, "for", Id);
-                    __builder.AddAttribute(40, "class", getLabelCssClass);
-                    __builder.AddAttribute(41, "style", getLabelCssStyle);
-                    __builder.AddContent(42, Label);
-                    __builder.CloseElement();
+                    builder.OpenElement(38, "label");
+                    builder.AddAttribute(39, "for", Id);
+                    builder.AddAttribute(40, "class", getLabelCssClass);
+                    builder.AddAttribute(41, "style", getLabelCssStyle);
+                    builder.AddContent(42, Label);
+                    builder.CloseElement();
                 }
             }
-            __builder.CloseElement();
+            builder.CloseElement();
             // The tooltip is rendered after the wrapper is closed and targets the wrapper, not the
             // input.
             if (TooltipContent != null)
             {
-                __builder.OpenComponent<Tooltip.STTooltip>(43);
-                __builder.AddAttribute(44, "TargetId", wrapperId);
-                __builder.AddAttribute(45, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder __builder2) => {
-                    __builder2.AddContent(46, TooltipContent);
+                builder.OpenComponent<Tooltip.STTooltip>(43);
+                builder.AddAttribute(44, "TargetId", wrapperId);
+                builder.AddAttribute(45, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder contentBuilder) => {
+                    contentBuilder.AddContent(46, TooltipContent);
                 }));
-                __builder.CloseComponent();
+                builder.CloseComponent();
             }
         }
     }

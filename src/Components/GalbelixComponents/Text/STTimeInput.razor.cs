@@ -176,141 +176,141 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
         /// <summary>
         /// Renders the HTML markup for the component.
         /// </summary>
-        /// <param name="__builder">The render tree builder.</param>
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        /// <param name="builder">The render tree builder.</param>
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            __builder.OpenElement(0, "div");
-            __builder.AddAttribute(1, "class", getCssClass);
-            __builder.AddAttribute(2, "style", getCssStyle);
-            __builder.AddAttribute(3, "id", wrapperId);
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", getCssClass);
+            builder.AddAttribute(2, "style", getCssStyle);
+            builder.AddAttribute(3, "id", wrapperId);
 
             if (IconCssClass != null)
             {
-                __builder.OpenElement(4, "span");
-                __builder.AddAttribute(5, "class", getIconCssClass);
-                __builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
-                __builder.CloseElement();
+                builder.OpenElement(4, "span");
+                builder.AddAttribute(5, "class", getIconCssClass);
+                builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
+                builder.CloseElement();
             }
             else if (ImgSrc != null && IsImgClickable)
             {
-                __builder.OpenElement(7, "button");
-                __builder.AddAttribute(8, "class", getImgBtnCssClass);
-                __builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
-                __builder.AddAttribute(10, "style", "-webkit-mask-image: url(" + ImgSrc + ");mask-image: url(" + ImgSrc + ");");
-                __builder.AddAttribute(11, "disabled", DisableImgBtn);
-                __builder.CloseElement();
+                builder.OpenElement(7, "button");
+                builder.AddAttribute(8, "class", getImgBtnCssClass);
+                builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnIconClick));
+                builder.AddAttribute(10, "style", "-webkit-mask-image: url(" + ImgSrc + ");mask-image: url(" + ImgSrc + ");");
+                builder.AddAttribute(11, "disabled", DisableImgBtn);
+                builder.CloseElement();
             }
             else if (ImgSrc != null)
             {
-                __builder.OpenElement(12, "img");
-                __builder.AddAttribute(13, "src", ImgSrc);
-                __builder.AddAttribute(14, "class", getImgCssClass);
-                __builder.CloseElement();
+                builder.OpenElement(12, "img");
+                builder.AddAttribute(13, "src", ImgSrc);
+                builder.AddAttribute(14, "class", getImgCssClass);
+                builder.CloseElement();
             }
 
             if (DisableFloatingLabel)
             {
                 if (Label != null)
                 {
-                    __builder.OpenElement(15, "label");
-                    __builder.AddAttribute(16, "for", Id);
-                    __builder.AddAttribute(17, "class", getLabelCssClass);
-                    __builder.AddAttribute(18, "style", getLabelCssStyle);
-                    __builder.AddContent(19, Label);
-                    __builder.CloseElement();
+                    builder.OpenElement(15, "label");
+                    builder.AddAttribute(16, "for", Id);
+                    builder.AddAttribute(17, "class", getLabelCssClass);
+                    builder.AddAttribute(18, "style", getLabelCssStyle);
+                    builder.AddContent(19, Label);
+                    builder.CloseElement();
                 }
-                __builder.OpenComponent<InputDate<TValue>>(20);
-                __builder.AddAttribute(21, "Type", InputDateType.Time);
-                __builder.AddAttribute(22, "class", getInputCssClass);
-                __builder.AddAttribute(23, "style", getInputCssStyle);
-                __builder.AddAttribute(24, "id", Id);
+                builder.OpenComponent<InputDate<TValue>>(20);
+                builder.AddAttribute(21, "Type", InputDateType.Time);
+                builder.AddAttribute(22, "class", getInputCssClass);
+                builder.AddAttribute(23, "style", getInputCssStyle);
+                builder.AddAttribute(24, "id", Id);
                 // Each render passes the step in seconds, so the browser's picker moves in whole
                 // minutes.
-                __builder.AddAttribute(25, "step", (int?)GetStep());
-                __builder.AddAttribute(26, "min", GetMin());
-                __builder.AddAttribute(27, "max", GetMax());
-                __builder.AddAttribute(28, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));
-                __builder.AddAttribute(29, "onfocusin", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusIn));
-                __builder.AddAttribute(30, "onfocusout", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusOut));
+                builder.AddAttribute(25, "step", (int?)GetStep());
+                builder.AddAttribute(26, "min", GetMin());
+                builder.AddAttribute(27, "max", GetMax());
+                builder.AddAttribute(28, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));
+                builder.AddAttribute(29, "onfocusin", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusIn));
+                builder.AddAttribute(30, "onfocusout", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusOut));
                 // The pattern asks for two digits, a colon and two digits, matching the format
                 // used for display.
-                __builder.AddAttribute(31, "pattern", "[0-9]{2}:[0-9]{2}");
-                __builder.AddAttribute(32, "disabled", IsReadonly);
-                __builder.AddAttribute(33, "placeholder", Placeholder);
-                __builder.AddAttribute(34, "Value", currentValue);
+                builder.AddAttribute(31, "pattern", "[0-9]{2}:[0-9]{2}");
+                builder.AddAttribute(32, "disabled", IsReadonly);
+                builder.AddAttribute(33, "placeholder", Placeholder);
+                builder.AddAttribute(34, "Value", currentValue);
                 // The inner InputDate reports its changes only by writing currentValue, which lets
                 // this component's own parsing and validation run.
-                __builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.CreateInferred(this, __value => currentValue = __value, currentValue));
+                builder.AddAttribute(35, "ValueChanged", EventCallback.Factory.CreateInferred(this, value => currentValue = value, currentValue));
                 // The inner component's field expression points at the caller's bound field, so
                 // its parse failure shows in this component's validation message.
-                __builder.AddAttribute(36, "ValueExpression", ValueExpression ?? (() => currentValue));
-                __builder.AddAttribute(70, "ParsingErrorMessage", "Unable to parse input.");
-                __builder.CloseComponent();
+                builder.AddAttribute(36, "ValueExpression", ValueExpression ?? (() => currentValue));
+                builder.AddAttribute(70, "ParsingErrorMessage", "Unable to parse input.");
+                builder.CloseComponent();
             }
             else
             {
-                __builder.OpenComponent<InputDate<TValue>>(37);
-                __builder.AddAttribute(38, "Type", InputDateType.Time);
-                __builder.AddAttribute(39, "class", getInputCssClass);
-                __builder.AddAttribute(40, "style", getInputCssStyle);
-                __builder.AddAttribute(41, "id", Id);
-                __builder.AddAttribute(42, "step", (int?)GetStep());
-                __builder.AddAttribute(43, "min", GetMin());
-                __builder.AddAttribute(44, "max", GetMax());
-                __builder.AddAttribute(45, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));
-                __builder.AddAttribute(46, "onfocusin", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusIn));
-                __builder.AddAttribute(47, "onfocusout", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusOut));
-                __builder.AddAttribute(48, "pattern", "[0-9]{2}:[0-9]{2}");
-                __builder.AddAttribute(49, "disabled", IsReadonly);
+                builder.OpenComponent<InputDate<TValue>>(37);
+                builder.AddAttribute(38, "Type", InputDateType.Time);
+                builder.AddAttribute(39, "class", getInputCssClass);
+                builder.AddAttribute(40, "style", getInputCssStyle);
+                builder.AddAttribute(41, "id", Id);
+                builder.AddAttribute(42, "step", (int?)GetStep());
+                builder.AddAttribute(43, "min", GetMin());
+                builder.AddAttribute(44, "max", GetMax());
+                builder.AddAttribute(45, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));
+                builder.AddAttribute(46, "onfocusin", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusIn));
+                builder.AddAttribute(47, "onfocusout", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocusOut));
+                builder.AddAttribute(48, "pattern", "[0-9]{2}:[0-9]{2}");
+                builder.AddAttribute(49, "disabled", IsReadonly);
                 // In floating-label mode Label doubles as the placeholder, and the Placeholder
                 // parameter is not used.
-                __builder.AddAttribute(50, "placeholder", Label);
-                __builder.AddAttribute(51, "Value", currentValue);
-                __builder.AddAttribute(52, "ValueChanged", EventCallback.Factory.CreateInferred(this, __value => currentValue = __value, currentValue));
-                __builder.AddAttribute(53, "ValueExpression", ValueExpression ?? (() => currentValue));
-                __builder.AddAttribute(71, "ParsingErrorMessage", "Unable to parse input.");
-                __builder.CloseComponent();
+                builder.AddAttribute(50, "placeholder", Label);
+                builder.AddAttribute(51, "Value", currentValue);
+                builder.AddAttribute(52, "ValueChanged", EventCallback.Factory.CreateInferred(this, value => currentValue = value, currentValue));
+                builder.AddAttribute(53, "ValueExpression", ValueExpression ?? (() => currentValue));
+                builder.AddAttribute(71, "ParsingErrorMessage", "Unable to parse input.");
+                builder.CloseComponent();
                 if (Label != null)
                 {
-                    __builder.OpenElement(54, "label");
-                    __builder.AddAttribute(55, "for", Id);
-                    __builder.AddAttribute(56, "class", getLabelCssClass);
-                    __builder.AddAttribute(57, "style", getLabelCssStyle);
-                    __builder.AddContent(58, Label);
-                    __builder.CloseElement();
+                    builder.OpenElement(54, "label");
+                    builder.AddAttribute(55, "for", Id);
+                    builder.AddAttribute(56, "class", getLabelCssClass);
+                    builder.AddAttribute(57, "style", getLabelCssStyle);
+                    builder.AddContent(58, Label);
+                    builder.CloseElement();
                 }
             }
 
             // The help div's id is Id plus "Help", so other markup can refer to it by that id.
             if (!string.IsNullOrEmpty(HelpText))
             {
-                __builder.OpenElement(59, "div");
-                __builder.AddAttribute(60, "id", Id + "Help");
-                __builder.AddAttribute(61, "class", getHelpTextCssClass);
-                __builder.AddAttribute(62, "style", getHelpTextCssStyle);
-                __builder.AddContent(63, HelpText);
-                __builder.CloseElement();
+                builder.OpenElement(59, "div");
+                builder.AddAttribute(60, "id", Id + "Help");
+                builder.AddAttribute(61, "class", getHelpTextCssClass);
+                builder.AddAttribute(62, "style", getHelpTextCssStyle);
+                builder.AddContent(63, HelpText);
+                builder.CloseElement();
             }
             if(!DisableValidationMessage)
             {
                 // The message uses this component's ValueExpression, so it lists errors for the
                 // caller's bound field, including the parse message above.
-                __builder.OpenComponent<ValidationMessage<TValue>>(64);
-                __builder.AddAttribute(65, "For", ValueExpression);
-                __builder.CloseComponent();
+                builder.OpenComponent<ValidationMessage<TValue>>(64);
+                builder.AddAttribute(65, "For", ValueExpression);
+                builder.CloseComponent();
             }
 
-            __builder.CloseElement();
+            builder.CloseElement();
             // As in the other inputs, the tooltip sits outside the wrapper and targets it by
             // wrapperId.
             if (TooltipContent != null)
             {
-                __builder.OpenComponent<Tooltip.STTooltip>(66);
-                __builder.AddAttribute(67, "TargetId", wrapperId);
-                __builder.AddAttribute(68, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder __builder2) => {
-                    __builder2.AddContent(69, TooltipContent);
+                builder.OpenComponent<Tooltip.STTooltip>(66);
+                builder.AddAttribute(67, "TargetId", wrapperId);
+                builder.AddAttribute(68, "TooltipContent", (RenderFragment<Tooltip.STTooltip>)((Tooltip.STTooltip context) => (RenderTreeBuilder contentBuilder) => {
+                    contentBuilder.AddContent(69, TooltipContent);
                 }));
-                __builder.CloseComponent();
+                builder.CloseComponent();
             }
         }
     }

@@ -11,13 +11,13 @@ public static class ExpressionExtensions
     /// </summary>
     public static string GetMemberName<T>(this Expression<T> expression)
     {
-        if (expression.Body is MemberExpression expr)
-            return expr.Member.Name;
+        if (expression.Body is MemberExpression memberExpression)
+            return memberExpression.Member.Name;
 
         // Value-type members are wrapped in a Convert node when the lambda returns object, e.g. x
         // => (object)x.Age. This unwraps it to reach the member.
-        if (expression.Body is UnaryExpression expr1 && expr1.Operand is MemberExpression expr2)
-            return expr2.Member.Name;
+        if (expression.Body is UnaryExpression unaryExpression && unaryExpression.Operand is MemberExpression operandExpression)
+            return operandExpression.Member.Name;
 
         throw new NotSupportedException($"Expression of type '{expression.GetType()}' is not supported");
     }

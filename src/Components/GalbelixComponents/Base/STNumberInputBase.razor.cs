@@ -82,22 +82,22 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                     {
                         // '??' binds looser than '+', so the sum is an int? that falls back to 0
                         // only when Step is not an int.
-                        int cachetoint = int.Parse(InputCache) + (Step as int?) ?? 0;
+                        int steppedValue = int.Parse(InputCache) + (Step as int?) ?? 0;
 
                         // The step is applied only if the result stays within Max. Otherwise the
                         // cache is left unchanged.
-                        if (cachetoint <= (Max as int?))
+                        if (steppedValue <= (Max as int?))
                         {
-                            cachetoint = int.Parse(InputCache) + (Step as int?) ?? 0;
-                            InputCache = cachetoint.ToString();
+                            steppedValue = int.Parse(InputCache) + (Step as int?) ?? 0;
+                            InputCache = steppedValue.ToString();
                         }
                     }
                     else
                     {
-                        int cachetoint = int.Parse(InputCache) + (Step as int?) ?? 0;
+                        int steppedValue = int.Parse(InputCache) + (Step as int?) ?? 0;
 
                         {
-                            InputCache = cachetoint.ToString();
+                            InputCache = steppedValue.ToString();
                         }
                     }
                 }
@@ -105,20 +105,20 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 {
                     if (Max != null)
                     {
-                        double cachetoint = double.Parse(InputCache) + (Step as double?) ?? 0;
+                        double steppedValue = double.Parse(InputCache) + (Step as double?) ?? 0;
 
-                        if (cachetoint <= (Max as double?))
+                        if (steppedValue <= (Max as double?))
                         {
-                            cachetoint = double.Parse(InputCache) + (Step as double?) ?? 0;
-                            InputCache = cachetoint.ToString();
+                            steppedValue = double.Parse(InputCache) + (Step as double?) ?? 0;
+                            InputCache = steppedValue.ToString();
                         }
                     }
                     else
                     {
-                        double cachetoint = double.Parse(InputCache) + (Step as double?) ?? 0;
+                        double steppedValue = double.Parse(InputCache) + (Step as double?) ?? 0;
 
                         {
-                            InputCache = cachetoint.ToString();
+                            InputCache = steppedValue.ToString();
                         }
                     }
                 }
@@ -126,20 +126,20 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 {
                     if (Max != null)
                     {
-                        decimal cachetoint = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
+                        decimal steppedValue = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
 
-                        if (cachetoint <= (Max as decimal?))
+                        if (steppedValue <= (Max as decimal?))
                         {
-                            cachetoint = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
-                            InputCache = cachetoint.ToString();
+                            steppedValue = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
+                            InputCache = steppedValue.ToString();
                         }
                     }
                     else
                     {
-                        decimal cachetoint = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
+                        decimal steppedValue = decimal.Parse(InputCache) + (Step as decimal?) ?? 0;
 
                         {
-                            InputCache = cachetoint.ToString();
+                            InputCache = steppedValue.ToString();
                         }
                     }
                 }
@@ -170,14 +170,14 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             {
                 if (Min != null)
                 {
-                    int cachetoint = int.Parse(InputCache) - (Step as int?) ?? 0;
+                    int steppedValue = int.Parse(InputCache) - (Step as int?) ?? 0;
 
                     // A step that would go below Min lands exactly on Min, which may not be a
                     // multiple of Step.
-                    if (cachetoint >= (Min as int?))
+                    if (steppedValue >= (Min as int?))
                     {
-                        cachetoint = int.Parse(InputCache) - (Step as int?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = int.Parse(InputCache) - (Step as int?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                     else
                     {
@@ -186,12 +186,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 }
                 else
                 {
-                    int cachetoint = int.Parse(InputCache) - (Step as int?) ?? 0;
+                    int steppedValue = int.Parse(InputCache) - (Step as int?) ?? 0;
 
-                    if (cachetoint >= AuxMin)
+                    if (steppedValue >= AuxMin)
                     {
-                        cachetoint = int.Parse(InputCache) - (Step as int?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = int.Parse(InputCache) - (Step as int?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                 }
             }
@@ -199,12 +199,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             {
                 if (Min != null)
                 {
-                    double cachetoint = double.Parse(InputCache) - (Step as double?) ?? 0;
+                    double steppedValue = double.Parse(InputCache) - (Step as double?) ?? 0;
 
-                    if (cachetoint >= (Min as double?))
+                    if (steppedValue >= (Min as double?))
                     {
-                        cachetoint = double.Parse(InputCache) - (Step as double?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = double.Parse(InputCache) - (Step as double?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                     else
                     {
@@ -213,12 +213,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 }
                 else
                 {
-                    double cachetoint = double.Parse(InputCache) - (Step as double?) ?? 0;
+                    double steppedValue = double.Parse(InputCache) - (Step as double?) ?? 0;
 
-                    if (cachetoint >= AuxMin)
+                    if (steppedValue >= AuxMin)
                     {
-                        cachetoint = double.Parse(InputCache) - (Step as double?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = double.Parse(InputCache) - (Step as double?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                 }
             }
@@ -226,12 +226,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             {
                 if (Min != null)
                 {
-                    decimal cachetoint = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
+                    decimal steppedValue = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
 
-                    if (cachetoint >= (Min as decimal?))
+                    if (steppedValue >= (Min as decimal?))
                     {
-                        cachetoint = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                     else
                     {
@@ -240,12 +240,12 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 }
                 else
                 {
-                    decimal cachetoint = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
+                    decimal steppedValue = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
 
-                    if (cachetoint >= AuxMin)
+                    if (steppedValue >= AuxMin)
                     {
-                        cachetoint = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
-                        InputCache = cachetoint.ToString();
+                        steppedValue = decimal.Parse(InputCache) - (Step as decimal?) ?? 0;
+                        InputCache = steppedValue.ToString();
                     }
                 }
             }
@@ -557,39 +557,39 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 }
             }
 
-            if ((typeof(TNumber) == typeof(float) || typeof(TNumber) == typeof(float?)) && float.TryParse(value, out var number2))
+            if ((typeof(TNumber) == typeof(float) || typeof(TNumber) == typeof(float?)) && float.TryParse(value, out var floatNumber))
             {
-                if (Min != null && number2 < (Min as float?))
+                if (Min != null && floatNumber < (Min as float?))
                 {
-                    number2 = Min as float? ?? 0;
+                    floatNumber = Min as float? ?? 0;
 
                 }
 
-                if (Max != null && (Min == null || (Max as float?) > (Min as float?)) && number2 > (Max as float?))
+                if (Max != null && (Min == null || (Max as float?) > (Min as float?)) && floatNumber > (Max as float?))
                 {
-                    number2 = Max as float? ?? 0;
+                    floatNumber = Max as float? ?? 0;
                 }
 
                 if (Step != null && (Step as float?) > 0)
                 {
-                    float leftover = number2 % (Step as float?) ?? 0;
+                    float leftover = floatNumber % (Step as float?) ?? 0;
                     if (leftover != 0)
                     {
-                        number2 = number2 - leftover;
+                        floatNumber = floatNumber - leftover;
                     }
 
-                    if (number2 < (Min as float?))
+                    if (floatNumber < (Min as float?))
                     {
-                        number2 = number2 + (Step as float?) ?? 0;
+                        floatNumber = floatNumber + (Step as float?) ?? 0;
                     }
 
-                    if ((Min == null || (Max as float?) > (Min as float?)) && number2 > (Max as float?))
+                    if ((Min == null || (Max as float?) > (Min as float?)) && floatNumber > (Max as float?))
                     {
-                        number2 = number2 - (Step as float?) ?? 0;
+                        floatNumber = floatNumber - (Step as float?) ?? 0;
                     }
                 }
 
-                result = number2.ConvertObject<TNumber>();
+                result = floatNumber.ConvertObject<TNumber>();
 
                 validationErrorMessage = null;
                 return true;

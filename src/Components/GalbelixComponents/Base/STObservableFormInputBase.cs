@@ -165,7 +165,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
         /// </summary>
         private bool ConvertToDictionary(IReadOnlyDictionary<string, object?>? source, out Dictionary<string, object?> result)
         {
-          var flag = true;
+          var isNewDictionary = true;
           if (source == null)
           {
             result = new Dictionary<string, object?>();
@@ -175,7 +175,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             if (source is Dictionary<string, object?> dictionary)
             {
               result = dictionary;
-              flag = false;
+              isNewDictionary = false;
             }
             else
             {
@@ -184,7 +184,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
                 result.Add(keyValuePair.Key, keyValuePair.Value);
             }
           }
-          return flag;
+          return isNewDictionary;
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             Dispose(disposing: true);
         }
 
-        [System.Diagnostics.CodeAnalysis.MemberNotNull("EditContext", "CascadedEditContext")]
+        [System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(editContext), nameof(cascadedEditContext))]
         public override Task SetParametersAsync(ParameterView parameters)
         {
             // Parameters are applied first so that DisableValidation reflects this render's

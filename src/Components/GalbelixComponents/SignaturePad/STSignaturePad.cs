@@ -16,7 +16,7 @@ public class STSignaturePad : STComponentBase
     /// Requires a "signature" object with setSignature and clearSignature in the page's JavaScript
     /// scope. Otherwise the calls throw a JSException.
     /// </summary>
-    [Inject] private IJSRuntime jsService { get; set; }
+    [Inject] private IJSRuntime jsRuntime { get; set; }
 
     private ElementReference referenceCanvas;
 
@@ -33,14 +33,14 @@ public class STSignaturePad : STComponentBase
         if (firstRender)
         {
             // The returned string is kept in noSignature.
-            string check = await jsService.InvokeAsync<string>("signature.setSignature", referenceCanvas);
+            string check = await jsRuntime.InvokeAsync<string>("signature.setSignature", referenceCanvas);
             noSignature = check;
         }
     }
 
     protected async Task ClearSignature()
     {
-        await jsService.InvokeAsync<string>("signature.clearSignature", referenceCanvas);
+        await jsRuntime.InvokeAsync<string>("signature.clearSignature", referenceCanvas);
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)

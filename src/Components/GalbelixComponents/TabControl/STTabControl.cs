@@ -117,16 +117,16 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.TabControl
             StateHasChanged();
         }
 
-        internal void RemovePage(STTabPage sTTabPage)
+        internal void RemovePage(STTabPage tabPage)
         {
-            if (pages.Contains(sTTabPage))
+            if (pages.Contains(tabPage))
             {
-                pages.Remove(sTTabPage);
+                pages.Remove(tabPage);
             }
 
             // If the removed page was active, selection falls back to the first remaining page. If
             // none remain, ActivePage keeps pointing at the removed page and no header matches it.
-            if (ActivePage == sTTabPage && pages.Count > 0)
+            if (ActivePage == tabPage && pages.Count > 0)
             {
                 ActivePage = pages[0];
             }

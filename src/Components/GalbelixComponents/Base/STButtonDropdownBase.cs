@@ -53,8 +53,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Base
             async Task SetDropdownMinWidth()
             {
                 int minWidth = await JSService.GetElementWidth(wrapperId);
-                string tooltipId = tooltipInstance.TooltipId;
-                JSService.SetElementMinWidth(tooltipId, minWidth);
+                JSService.SetElementMinWidth(tooltipInstance.TooltipId, minWidth);
             }
         }
         protected override async Task OnAfterRenderAsync(bool firstRender)

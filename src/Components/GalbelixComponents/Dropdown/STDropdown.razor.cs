@@ -347,9 +347,7 @@ public partial class STDropdown<TModel, TValue> : STObservableFormInputBase<TVal
     {
         // Sizes the pop-up to match the width of the input element with this Id.
         int elementWidth = await JSService.GetElementWidth(Id);
-        string tooltipId = tooltipInstance.TooltipId;
-
-        await JSService.SetElementWidth(tooltipId, elementWidth);
+        await JSService.SetElementWidth(tooltipInstance.TooltipId, elementWidth);
     }
 
     protected override async Task OnAfterRenderAsync(bool firstRender)

@@ -258,8 +258,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Dropdown
             var width = await JSService.GetElementWidth(Id);
             // tooltipInstance is set only by the reference capture during render, so this runs
             // only after the first render.
-            var tooltipElementId = tooltipInstance.TooltipId;
-            await JSService.SetElementWidth(tooltipElementId, width);
+            await JSService.SetElementWidth(tooltipInstance.TooltipId, width);
         }
         private async Task OnIsOpenChanged(bool isOpen)
         {

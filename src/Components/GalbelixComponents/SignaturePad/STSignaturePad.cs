@@ -33,8 +33,7 @@ public class STSignaturePad : STComponentBase
         if (firstRender)
         {
             // The returned string is kept in noSignature.
-            string check = await jsRuntime.InvokeAsync<string>("signature.setSignature", referenceCanvas);
-            noSignature = check;
+            noSignature = await jsRuntime.InvokeAsync<string>("signature.setSignature", referenceCanvas);
         }
     }
 

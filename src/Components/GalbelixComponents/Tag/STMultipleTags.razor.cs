@@ -250,8 +250,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Tag {
 			// The dropdown is given the same width as the input container, so it lines up
 			// underneath it. The width is measured again each time the dropdown is shown.
 			var elementWidth = await JSService.GetElementWidth(Id);
-			var tooltipId = tooltipInstance.TooltipId;
-			await JSService.SetElementWidth(tooltipId, elementWidth);
+			await JSService.SetElementWidth(tooltipInstance.TooltipId, elementWidth);
 		}
 
 		// Once the item is deleted it is removed from the available, the unselected and the

@@ -226,7 +226,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
                 builder.AddAttribute(24, "id", Id);
                 // Each render passes the step in seconds, so the browser's picker moves in whole
                 // minutes.
-                builder.AddAttribute(25, "step", (int?)GetStep());
+                builder.AddAttribute(25, "step", GetStep());
                 builder.AddAttribute(26, "min", GetMin());
                 builder.AddAttribute(27, "max", GetMax());
                 builder.AddAttribute(28, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));
@@ -254,7 +254,7 @@ namespace Galbelix.Blazor.Components.GalbelixComponents.Text
                 builder.AddAttribute(39, "class", getInputCssClass);
                 builder.AddAttribute(40, "style", getInputCssStyle);
                 builder.AddAttribute(41, "id", Id);
-                builder.AddAttribute(42, "step", (int?)GetStep());
+                builder.AddAttribute(42, "step", GetStep());
                 builder.AddAttribute(43, "min", GetMin());
                 builder.AddAttribute(44, "max", GetMax());
                 builder.AddAttribute(45, "onfocus", EventCallback.Factory.Create<FocusEventArgs>(this, OnFocus));

@@ -677,8 +677,7 @@ public class STTooltip : ComponentBase, IAsyncDisposable
         if (firstRender)
         {
             // The tooltip must exist on the browser side before any Update* call for TargetId.
-            var tooltipId = await TooltipService.InitTooltip(TargetId, tooltipRef);
-            TooltipId = tooltipId;
+            TooltipId = await TooltipService.InitTooltip(TargetId, tooltipRef);
             // Set once the tooltip exists. Setter calls made while initialisation was pending only
             // stored their values, which the pushes below send.
             isRendered = true;
